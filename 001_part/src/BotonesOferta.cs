@@ -1,0 +1,122 @@
+using UnityEngine;
+
+public class BotonesOferta : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+    void OnMouseDown()
+    {
+        GameObject AlertOfertas = GameObject.Find("AlertOfertas");
+
+        int OfertaActual = OfertasManager.OfertaActual;
+
+
+        if (transform.name == "Btn1")
+        {
+            
+            Vector3 AlertPos2 = AlertOfertas.transform.Find("AlertRect/Boton1Sombra").transform.position;
+
+
+            AlertPos2.y = AlertOfertas.transform.Find("AlertRect/Boton1").transform.position.y;
+
+            AlertOfertas.transform.Find("AlertRect/Boton1Sombra").transform.position = AlertPos2;
+
+            Vector3 AlertPos1 = AlertOfertas.transform.Find("AlertRect/Btn1").transform.position;
+
+            AlertPos1.y = 1000;
+
+            AlertOfertas.transform.Find("AlertRect/Btn1").transform.position = AlertPos1;
+
+			OfertasManager.Ofertas[OfertaActual].Activas[0] = false;
+			string ulrAbrir = OfertasManager.Ofertas[OfertaActual].Url[0];
+            Application.OpenURL(ulrAbrir);
+            OfertasManager.SaveEstados();
+
+
+			OfertaCompletada(OfertaActual);
+        }
+        else if (transform.name == "Btn2")
+        {
+
+
+            Vector3 AlertPos2 = AlertOfertas.transform.Find("AlertRect/Boton2Sombra").transform.position;
+
+
+            AlertPos2.y = AlertOfertas.transform.Find("AlertRect/Boton2").transform.position.y;
+
+            AlertOfertas.transform.Find("AlertRect/Boton2Sombra").transform.position = AlertPos2;
+
+            Vector3 AlertPos1 = AlertOfertas.transform.Find("AlertRect/Btn2").transform.position;
+
+            AlertPos1.y = 1000;
+
+            AlertOfertas.transform.Find("AlertRect/Btn2").transform.position = AlertPos1;
+
+			OfertasManager.Ofertas[OfertaActual].Activas[1] = false;
+			string ulrAbrir = OfertasManager.Ofertas[OfertaActual].Url[1];
+            Application.OpenURL(ulrAbrir);
+            OfertasManager.SaveEstados();
+
+
+			OfertaCompletada(OfertaActual);
+			
+
+
+		}
+		 else if (transform.name == "Btn3")
+        {
+
+
+            Vector3 AlertPos2 = AlertOfertas.transform.Find("AlertRect/Boton3Sombra").transform.position;
+
+
+			AlertPos2.y = AlertOfertas.transform.Find("AlertRect/Boton3").transform.position.y;
+
+            AlertOfertas.transform.Find("AlertRect/Boton3Sombra").transform.position = AlertPos2;
+
+            Vector3 AlertPos1 = AlertOfertas.transform.Find("AlertRect/Btn3").transform.position;
+
+            AlertPos1.y = 1000;
+
+            AlertOfertas.transform.Find("AlertRect/Btn3").transform.position = AlertPos1;
+
+			OfertasManager.Ofertas[OfertaActual].Activas[2] = false;
+			
+			Vector3 AlertPos = JuegoManager.Menu_Position;
+			AlertPos.z=1;
+
+			Alert.AlertFbInicio(2, AlertPos, false, "", true);
+		
+		
+		
+			OfertasManager.SaveEstados();
+			
+			
+			OfertaCompletada(OfertaActual);
+			
+		}
+        else if (transform.name == "BtnExit")
+        {
+            Destroy(transform.parent.gameObject);
+        }
+
+    }
+	
+	private void OfertaCompletada(int IdOf)
+	{
+		if(OfertasManager.Ofertas[IdOf].OfertaBloqueada() == false)
+		{
+			
+			Debug.Log("DESBLOQUEADA **************************************** DESBLOQUEADA");
+			Debug.Log("DESBLOQUEADA **************************************** DESBLOQUEADA");
+			Debug.Log("DESBLOQUEADA **************************************** DESBLOQUEADA");
+			OfertasManager.AnadeOferta(OfertasManager.Ofertas[IdOf]);		
+			Destroy(transform.parent.gameObject);
+		}
+	
+	}
+	
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public partial class Zona2 : MonoBehaviour
+{
+    public static int ZonaId=0;
+    public static int NumeroTiles = 50;
+    public static int DesfaseMapa = 300;
+    /// <summary>
+    /// Array length is fixed from NumeroTiles at class load; later changes won't resize it.
+    /// </summary>
+    public static Texture2D[] Textures = new Texture2D[NumeroTiles];
+}

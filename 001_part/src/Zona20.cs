@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public partial class Zona20 : MonoBehaviour
+{
+    /// <summary>
+    /// Static fields, so every Zona20 instance shares one set of values.
+    /// </summary>
+    public static int ZonaId;
+    public static int NumeroTiles;
+    public static int DesfaseMapa;
+
+    public static Texture2D[] Textures;
+}

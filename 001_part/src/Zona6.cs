@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public partial class Zona6 : MonoBehaviour
+{
+	// Fields
+	public static Texture2D[] Textures;
+
+	/// <summary>
+	/// Static, so every Zona6 instance shares one tile count.
+	/// </summary>
+	public static int NumeroTiles;
+
+	public static int ZonaId;
+
+	/// <summary>
+	/// Shared by all instances; assigning it affects every reader.
+	/// </summary>
+	public static int DesfaseMapa;
+}
