@@ -1,0 +1,3 @@
+using System.Collections;
+
+public partial class FrenchTexts { public static Hashtable ArrayManagerFr = new Hashtable(); }

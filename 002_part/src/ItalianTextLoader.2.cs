@@ -1,0 +1,3 @@
+using System.Collections;
+
+public partial class ItalianTextLoader { public static Hashtable ArrayManagerIt = new Hashtable(); }
