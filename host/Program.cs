@@ -21,7 +21,11 @@ static class Program
             if (words.Count == 0 || words[0].StartsWith("#"))
                 continue;
             try { Run(words); }
-            catch (Exception e) { Console.WriteLine("error: " + (e is TargetInvocationException ? e.InnerException : e)); }
+            catch (Exception e)
+            {
+                Exception cause = e is TargetInvocationException ? e.InnerException : e;
+                Console.WriteLine("error: " + cause.GetType().Name + ": " + cause.Message);
+            }
         }
     }
 

@@ -17,6 +17,7 @@ public class BotonIdioma : MonoBehaviour
     {
         if (!JuegoManager.Move)
         {
+            Idioma = transform.name;
             SoundsManager.PlayEffect("beepz");
             IdiomaManager.SetIdioma(Idioma);
             UsersManager.NuevoUserPets();

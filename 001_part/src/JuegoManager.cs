@@ -1,12 +1,47 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's start: the component of the scene object "JuegoManager". Its Start sets the game going.
+/// The game's start: the component of the scene object "JuegoManager". Its Start sets the game going;
+/// its Update moves the camera between the screens.
 /// </summary>
 public class JuegoManager : MonoBehaviour
 {
+	/// <summary>True while the camera travels to another screen.</summary>
+	public static bool Move;
+	/// <summary>The screen shown.</summary>
+	public static string Pantalla;
+	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
+
+	static Vector3 DestinoCamara;
+	static float VelocidadCamara;
+
 	void Start()
 	{
 		IdiomaManager.PreloadIdioma();
+		PetsManager.LoadPetsManager();
+		PetsManager.getPetsManager();
+		UsersManager.UserExist();
+	}
+
+	void Update()
+	{
+		if (Move)
+		{
+			Transform camara = Camera.main.transform;
+			camara.position = Vector3.Lerp(camara.position, DestinoCamara, VelocidadCamara * Time.deltaTime);
+			if ((camara.position - DestinoCamara).magnitude < 0.05f)
+			{
+				camara.position = DestinoCamara;
+				Move = false;
+			}
+		}
+	}
+
+	/// <summary>The main camera travels to the target over the next frames at that speed.</summary>
+	public static void MoveCamera(Vector3 destino, float velocidad)
+	{
+		DestinoCamara = destino;
+		VelocidadCamara = velocidad;
+		Move = true;
 	}
 }

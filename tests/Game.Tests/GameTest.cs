@@ -11,6 +11,7 @@ public abstract class GameTest
     {
         Scene.Reset();
         Application.systemLanguage = SystemLanguage.English;
+        JuegoManager.Move = false;
     }
 
     /// <summary>The game started as the host starts it: the object "JuegoManager" with its component, one frame.</summary>

@@ -1,0 +1,35 @@
+using System.Text.Json;
+
+/// <summary>
+/// A player's data: the player's own (UsersManager.Player) or a match opponent's
+/// (BattleManager.Player2). Saved as one text, the same for both.
+/// </summary>
+public class Jugador
+{
+	static readonly JsonSerializerOptions Formato = new JsonSerializerOptions { IncludeFields = true };
+
+	/// <summary>The six team slots.</summary>
+	public pet[] Pets = new pet[6];
+	/// <summary>One flag per pet id: the player has had that pet.</summary>
+	public bool[] BiblioPets = new bool[PetsManager.Pets.Length];
+	public int Fichas;
+	public int dinero;
+	public int victorias;
+	public int combates;
+
+	public Jugador()
+	{
+		for (int i = 0; i < Pets.Length; i++)
+			Pets[i] = new pet();
+	}
+
+	public string Guardar()
+	{
+		return JsonSerializer.Serialize(this, Formato);
+	}
+
+	public static Jugador Cargar(string texto)
+	{
+		return JsonSerializer.Deserialize<Jugador>(texto, Formato);
+	}
+}
