@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// The rest of the alerts: each is a copy of its prefab, Resources/Alertas/&lt;name&gt;, placed in front
+/// of the camera or where the caller says, with its texts set.
+/// </summary>
+public partial class Alert : MonoBehaviour
+{
+	/// <summary>A new alert from its prefab, at the position and named after it.</summary>
+	static GameObject CrearAlerta(string nombre, Vector3 posicion)
+	{
+		GameObject alerta = (GameObject)Instantiate(Resources.Load("Alertas/" + nombre), posicion, Quaternion.Euler(0f, 0f, 0f));
+		alerta.name = nombre;
+		return alerta;
+	}
+
+	/// <summary>In front of the main camera, at depth 1.</summary>
+	static Vector3 DelanteDeCamara()
+	{
+		return new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 1f);
+	}
+
+	static void PonerTexto(GameObject alerta, string hijo, string texto)
+	{
+		alerta.transform.Find(hijo).GetComponent<TextMesh>().text = texto;
+	}
+}
