@@ -98,6 +98,16 @@ static class Program
         field.SetValue(null, value == "null" ? null : Value(value, field.FieldType));
     }
 
+    /// <summary>The record with repeats in a row written once, "xN".</summary>
+    static IEnumerable<string> Runs(List<string> record)
+    {
+        for (int i = 0, run; i < record.Count; i += run)
+        {
+            for (run = 1; i + run < record.Count && record[i + run] == record[i]; run++) { }
+            yield return run > 1 ? record[i] + " x" + run : record[i];
+        }
+    }
+
     static void Show(GameObject o)
     {
         Transform t = o.transform;
@@ -109,7 +119,7 @@ static class Program
             if (c is Renderer r)
                 Console.WriteLine("  texture: " + string.Join(" | ", r.materials.Select(m => m.mainTexture == null ? "none" : m.mainTexture.name)) + " colour " + r.material.color);
             if (c is Animation a)
-                Console.WriteLine("  animations: " + string.Join(", ", a.record));
+                Console.WriteLine("  animations: " + string.Join(", ", Runs(a.record)));
             if (c is MonoBehaviour)
                 Console.WriteLine("  script: " + c.GetType().Name);
         }

@@ -6,6 +6,34 @@ using UnityEngine;
 /// </summary>
 public partial class Alert : MonoBehaviour
 {
+	/// <summary>The pre-battle alert being filled.</summary>
+	public static GameObject AlertCobatesPartido;
+	/// <summary>Input on the new alerts: closed while a screen fills, opened by its "ActivarPulsado" clip.</summary>
+	public static bool PuedoPulsarBotonAlertasNuevas = true;
+
+	/// <summary>Makes the pre-battle alert of that kind the one to fill: the object "AlertCombatesPartido&lt;kind&gt;".</summary>
+	public static void DefineEnemigo(string tipo)
+	{
+		AlertCobatesPartido = GameObject.Find("AlertCombatesPartido" + tipo);
+	}
+
+	/// <summary>
+	/// Makes the object wait n clips ("Esperar") before the ones queued after it. The animated parts of
+	/// the alert screens carry this script, whose ActivarPulsado their last clip calls.
+	/// </summary>
+	public static void WaitAnimation(GameObject obj, int n)
+	{
+		obj.GetComponent<Alert>();
+		for (int i = 0; i < n; i++)
+			obj.animation.PlayQueued("Esperar", QueueMode.CompleteOthers);
+	}
+
+	/// <summary>The event of the "ActivarPulsado" clip: the screen is ready, input opens.</summary>
+	void ActivarPulsado()
+	{
+		PuedoPulsarBotonAlertasNuevas = true;
+	}
+
 	/// <summary>A new alert from its prefab, at the position and named after it.</summary>
 	static GameObject CrearAlerta(string nombre, Vector3 posicion)
 	{

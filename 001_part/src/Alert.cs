@@ -215,9 +215,7 @@ public partial class Alert : MonoBehaviour
                     Pet2.transform.Find("PetBatalla").renderer.material.mainTexture = pet.CambiarColor((Texture2D)Resources.Load("Caras/" + BattleManager.Player2.Pets[i].id_pet.ToString()), BattleManager.Player2.Pets[i].ColorCazado, true);
                     Vector3 ScalePetBatalla = Pet2.transform.Find("PetBatalla").transform.localScale;
                     // Flips the face horizontally so right-hand pets look toward the left team.
-                    // The flip runs on every call, so the sign alternates if the same alert is
-                    // filled twice.
-                    ScalePetBatalla.x = ScalePetBatalla.x * -1;
+                    ScalePetBatalla.x = -Mathf.Abs(ScalePetBatalla.x);
                     Pet2.transform.Find("PetBatalla").transform.localScale = ScalePetBatalla;
                     Pet2.transform.Find("NivelPet").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Pets[i].level;
                     // The explore panel is cleared on every filled fight slot so leftovers from a

@@ -10,6 +10,8 @@ public class JuegoManager : MonoBehaviour
 	public static bool Move;
 	/// <summary>The screen shown.</summary>
 	public static string Pantalla;
+	/// <summary>"Chico" or "Chica": the player's look.</summary>
+	public static string TipoDePersona = "Chico";
 	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
 
 	static Vector3 DestinoCamara;
@@ -35,6 +37,15 @@ public class JuegoManager : MonoBehaviour
 				Move = false;
 			}
 		}
+	}
+
+	/// <summary>The diamonds that heal the team at once: one for every 20 points of health it is missing.</summary>
+	public static int DamePrecioDiamantesCura()
+	{
+		int falta = 0;
+		foreach (pet p in UsersManager.Player.Pets)
+			falta += p.TOTAL_PS - p.PS;
+		return (falta + 19) / 20;
 	}
 
 	/// <summary>The main camera travels to the target over the next frames at that speed.</summary>

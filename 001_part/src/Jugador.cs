@@ -16,11 +16,25 @@ public class Jugador
 	public int dinero;
 	public int victorias;
 	public int combates;
+	/// <summary>A match opponent's name, number of pets and look (a CrearPersonaje cadena).</summary>
+	public string Nombre = "";
+	public int NumeroPetsMultiPlayer;
+	public string CadenaPersonaje = "";
 
 	public Jugador()
 	{
 		for (int i = 0; i < Pets.Length; i++)
 			Pets[i] = new pet();
+	}
+
+	/// <summary>How many different pets the player has had.</summary>
+	public int getnumberDistincPets()
+	{
+		int distintos = 0;
+		foreach (bool tenido in BiblioPets)
+			if (tenido)
+				distintos++;
+		return distintos;
 	}
 
 	public string Guardar()

@@ -106,14 +106,49 @@ namespace UnityEngine
 
     public enum QueueMode { CompleteOthers, PlayNow }
 
-    /// <summary>Records, in order, what was played, queued and stopped; no timing.</summary>
+    /// <summary>
+    /// Records, in order, what was played, queued and stopped. Clips have no length: a queued clip starts
+    /// at the next frame, one a frame. A clip that starts sends its name as a message to the object, as the
+    /// clip's animation event would; no receiver is needed.
+    /// </summary>
     public class Animation : Component
     {
         public readonly List<string> record = new List<string>();
+        readonly Queue<string> queued = new Queue<string>();
 
-        public bool Play(string clip) { record.Add("Play " + clip); return true; }
-        public void PlayQueued(string clip, QueueMode mode) { record.Add("Queue " + clip); }
-        public void Stop() { record.Add("Stop"); }
+        public bool Play(string clip)
+        {
+            record.Add("Play " + clip);
+            Begin(clip);
+            return true;
+        }
+
+        public void PlayQueued(string clip, QueueMode mode)
+        {
+            record.Add("Queue " + clip);
+            queued.Enqueue(clip);
+            Scene.animations.Add(this);
+        }
+
+        public void Stop()
+        {
+            record.Add("Stop");
+            queued.Clear();
+        }
+
+        /// <summary>Starts the next queued clip; false when none is left.</summary>
+        internal bool Advance()
+        {
+            if (queued.Count > 0 && !destroyed)
+                Begin(queued.Dequeue());
+            return queued.Count > 0 && !destroyed;
+        }
+
+        void Begin(string clip)
+        {
+            foreach (Component c in gameObject.components.ToArray())
+                Scene.Invoke(c, clip, null);
+        }
     }
 
     public class TextMesh : Component

@@ -78,6 +78,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
+        public static float Abs(float f) { return Math.Abs(f); }
         public static float Clamp01(float f) { return f < 0f ? 0f : f > 1f ? 1f : f; }
     }
 
