@@ -20,6 +20,16 @@ public partial class Alert : MonoBehaviour
 		return new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 1f);
 	}
 
+	/// <summary>The "challenge achieved" alert: its title, the challenge's name, the points and the word after them.</summary>
+	public static void showAlertDesafio(string titulo, string nombre, string puntos, string sufijo)
+	{
+		GameObject alerta = CrearAlerta("AlertDesafio", DelanteDeCamara());
+		PonerTexto(alerta, "Titulo", titulo);
+		PonerTexto(alerta, "Nombre", nombre);
+		PonerTexto(alerta, "Puntos", puntos);
+		PonerTexto(alerta, "Sufijo", sufijo);
+	}
+
 	static void PonerTexto(GameObject alerta, string hijo, string texto)
 	{
 		alerta.transform.Find(hijo).GetComponent<TextMesh>().text = texto;

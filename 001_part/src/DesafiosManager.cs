@@ -41,7 +41,7 @@ public class DesafiosManager : MonoBehaviour {
         for (int i = 1; i <= ArrayArchievement.Count; i++)
         {
 			
-            Desafio Desa = new Desafio();
+            Desafio Desa = new Desafio(i, (Hashtable)ArrayArchievement[i.ToString()]);
             Desafios[i] = Desa;
         }
 		

@@ -11,6 +11,9 @@ public class JuegoManager : MonoBehaviour
 	/// <summary>The screen shown.</summary>
 	public static string Pantalla;
 	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
+	/// <summary>The prefixes of the achievement ids: prefix plus the challenge's amount.</summary>
+	public static string DesafioCapturaString = "DesafioCaptura";
+	public static string DesafioVictoriaString = "DesafioVictoria";
 
 	static Vector3 DestinoCamara;
 	static float VelocidadCamara;
@@ -21,6 +24,8 @@ public class JuegoManager : MonoBehaviour
 		PetsManager.LoadPetsManager();
 		PetsManager.getPetsManager();
 		UsersManager.UserExist();
+		DesafiosManager.getDesafiosManager();
+		DesafiosManager.LoadDesafios();
 	}
 
 	void Update()

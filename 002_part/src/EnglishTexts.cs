@@ -113,6 +113,7 @@ public class EnglishTexts : MonoBehaviour
 		ArrayManagerEn["MochilaObjectTitulo"] = "SELECT OBJECT";
 		ArrayManagerEn["InfoeEquip"] = "INFO";
 		ArrayManagerEn["terapetscatched"] = "Challenge Achieved";
+		ArrayManagerEn["Puntos"] = "Points";
 		ArrayManagerEn["PurchaseSucces"] = "Bought Successfully";
 		ArrayManagerEn["PurchaseError"] = "Error while Buying";
 		ArrayManagerEn["PurchaseCancel"] = "Canceled Purchase";

@@ -106,6 +106,7 @@ ArrayManagerFr["MochilaPetsTitulo"] = "Sélectionner un pet";
 ArrayManagerFr["MochilaObjectTitulo"] = "Sélectionner l’Objet";
 ArrayManagerFr["InfoeEquip"] = "Info";
 ArrayManagerFr["terapetscatched"] = "Défi réussi";
+ArrayManagerFr["Puntos"] = "Points";
 ArrayManagerFr["PurchaseSucces"] = "Achat réalisé avec succès";
 ArrayManagerFr["PurchaseError"] = "Erreur lors de l’Achat";
 ArrayManagerFr["PurchaseCancel"] = "Achat annulé";

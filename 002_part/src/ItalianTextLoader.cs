@@ -104,6 +104,7 @@ public partial class ItalianTextLoader : MonoBehaviour
 	     ArrayManagerIt["MochilaObjectTitulo"] ="SELEZIONE OGGETTO";
 	     ArrayManagerIt["InfoeEquip"] = "INFO";
 	     ArrayManagerIt["terapetscatched"] ="Sfida vinta";
+	     ArrayManagerIt["Puntos"] ="Punti";
 	     ArrayManagerIt["PurchaseSucces"] = "Acquistato con successo";
 	     ArrayManagerIt["PurchaseError"] ="Errore durante l'acquisto";
 	     ArrayManagerIt["PurchaseCancel"] ="Acquisto cancellato";

@@ -107,6 +107,7 @@ public class PortugueseLocalization : MonoBehaviour {
 		ArrayManagerPt["MochilaObjectTitulo"] = "SELECCIONA OBJECTO";
 		ArrayManagerPt["InfoeEquip"] = "INFO";
 		ArrayManagerPt["terapetscatched"] = "Desafio Conseguido"; 
+		ArrayManagerPt["Puntos"] = "Pontos";
 		ArrayManagerPt["PurchaseSucces"] = "Comprado com exito";
 		ArrayManagerPt["PurchaseError"] = "Erro ao Comprar"; 
 		ArrayManagerPt["PurchaseCancel"] = "Compra Cancelada" ; 

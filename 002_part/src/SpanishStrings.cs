@@ -109,6 +109,7 @@ public class SpanishStrings : MonoBehaviour
         ArrayManagerEs["MochilaObjectTitulo"] = "SELECCIONA OBJETO";
         ArrayManagerEs["InfoeEquip"] = "INFO";
         ArrayManagerEs["terapetscatched"] = "Desafio Conseguido";
+        ArrayManagerEs["Puntos"] = "Puntos";
         ArrayManagerEs["PurchaseSucces"] = "Comprado con Exito";
         ArrayManagerEs["PurchaseError"] = "Error al Comprar";
         ArrayManagerEs["PurchaseCancel"] = "Compra Cancelada";
