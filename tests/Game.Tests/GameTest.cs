@@ -12,6 +12,8 @@ public abstract class GameTest
         Scene.Reset();
         Application.systemLanguage = SystemLanguage.English;
         JuegoManager.Move = false;
+        GameCenterBinding.signedInAlias = null;
+        GameCenterBinding.reported.Clear();
     }
 
     /// <summary>The game started as the host starts it: the object "JuegoManager" with its component, one frame.</summary>
