@@ -58,6 +58,20 @@ public partial class Alert : MonoBehaviour
 		PonerTexto(alerta, "Sufijo", sufijo);
 	}
 
+	/// <summary>
+	/// The "share this" alert: an item (kind "Objeto", the item's id) or the photo just taken ("Pantalla",
+	/// or "PantallaInfo" from the pet info screen), with the question and its Share / Skip buttons.
+	/// </summary>
+	public static void AlertFbPublicar(string tipo, int id, Vector3 posicion, int n)
+	{
+		GameObject alerta = CrearAlerta("AlertFbPublicar", posicion);
+		bool objeto = tipo == "Objeto";
+		alerta.transform.Find("Imagen").renderer.material.mainTexture = objeto ? (Texture2D)Resources.Load("Objetos/" + id) : JuegoManager.TexturaCapturaPantalla;
+		PonerTexto(alerta, "Texto", IdiomaManager.GetText(objeto ? "PublicarObjeto" : "PublicarPantalla"));
+		PonerTexto(alerta, "BotonSi/Texto", IdiomaManager.GetText("PFBSi"));
+		PonerTexto(alerta, "BotonNo/Texto", IdiomaManager.GetText("PFBNo"));
+	}
+
 	static void PonerTexto(GameObject alerta, string hijo, string texto)
 	{
 		alerta.transform.Find(hijo).GetComponent<TextMesh>().text = texto;

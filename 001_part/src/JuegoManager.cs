@@ -17,11 +17,20 @@ public class JuegoManager : MonoBehaviour
 	public static string DesafioCapturaString = "DesafioCaptura";
 	public static string DesafioVictoriaString = "DesafioVictoria";
 
+	/// <summary>The capture tutorial is on.</summary>
+	public static bool TutorialCaptura;
+	/// <summary>The game's camera object.</summary>
+	public static GameObject camara1;
+	/// <summary>The last photo of the screen: its PNG bytes and its texture.</summary>
+	public static byte[] PublicarCapturaPantalla;
+	public static Texture2D TexturaCapturaPantalla;
+
 	static Vector3 DestinoCamara;
 	static float VelocidadCamara;
 
 	void Start()
 	{
+		camara1 = Camera.main.gameObject;
 		IdiomaManager.PreloadIdioma();
 		PetsManager.LoadPetsManager();
 		PetsManager.getPetsManager();
