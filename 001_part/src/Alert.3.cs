@@ -58,6 +58,32 @@ public partial class Alert : MonoBehaviour
 		PonerTexto(alerta, "Sufijo", sufijo);
 	}
 
+	public static void showAlert(string texto)
+	{
+		PonerTexto(CrearAlerta("AlertSimple", DelanteDeCamara()), "Texto", texto);
+	}
+
+	/// <summary>"Buying": shown while the store answers.</summary>
+	public static void showAlertEsperaCompra()
+	{
+		PonerTexto(CrearAlerta("AlertasEsperaCompra", DelanteDeCamara()), "Texto", IdiomaManager.GetText("EsperaCompra"));
+	}
+
+	public static void HideAlertEsperaCompra()
+	{
+		Destroy(GameObject.Find("AlertasEsperaCompra"));
+	}
+
+	/// <summary>The new pet in that team slot: its image, name and level.</summary>
+	public static void AlertNewZoneCaptured(int slot, Vector3 posicion)
+	{
+		pet nuevo = UsersManager.Player.Pets[slot];
+		GameObject alerta = CrearAlerta("AlertNewZoneCaptured", posicion);
+		alerta.transform.Find("Imagen").renderer.material.mainTexture = (Texture2D)Resources.Load("Pets/" + nuevo.id_pet);
+		PonerTexto(alerta, "Nombre", nuevo.Name);
+		PonerTexto(alerta, "Nivel", IdiomaManager.GetText("Nivel") + " " + nuevo.level);
+	}
+
 	/// <summary>
 	/// The "share this" alert: an item (kind "Objeto", the item's id) or the photo just taken ("Pantalla",
 	/// or "PantallaInfo" from the pet info screen), with the question and its Share / Skip buttons.

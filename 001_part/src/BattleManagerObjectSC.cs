@@ -23,7 +23,7 @@ public class BattleManagerObjectSC : MonoBehaviour
         }
         else
         {
-            GameObject.Find("BattleManagerObject").SendMessage("purchaseFailed", CadenaParseada[0]);
+            GameObject.Find("BattleManagerObject").SendMessage("PurchaseError", CadenaParseada[0]);
         }
     }
 

@@ -10,9 +10,25 @@ public class JuegoManager : MonoBehaviour
 	public static bool Move;
 	/// <summary>The screen shown.</summary>
 	public static string Pantalla;
+	/// <summary>The diamonds a restart keeps for the new player.</summary>
+	public static int DiamReinit;
 	/// <summary>"Chico" or "Chica": the player's look.</summary>
 	public static string TipoDePersona = "Chico";
 	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
+	public static Vector3 InfoPet_Position = new Vector3(80f, 0f, -10f);
+	/// <summary>The store's product ids: the diamond packs.</summary>
+	public static string PagoTeraCoins1 = "diamantes1";
+	public static string PagoTeraCoins2 = "diamantes2";
+	public static string PagoTeraCoins3 = "diamantes3";
+	public static string PagoTeraCoins4 = "diamantes4";
+	public static string PagoTeraCoins5 = "diamantes5";
+	public static string PagoTeraCoins6 = "diamantes6";
+	public static string PagoTeraCoins7 = "diamantes7";
+	public static string PagoTeraCoins8 = "diamantes8";
+	public static string PagoTeraCoins9 = "diamantes9";
+	public static string PagoTeraCoins10 = "diamantes10";
+	/// <summary>The level a pet given to the player starts at.</summary>
+	public static int level_in_start = 5;
 	/// <summary>The prefixes of the achievement ids: prefix plus the challenge's amount.</summary>
 	public static string DesafioCapturaString = "DesafioCaptura";
 	public static string DesafioVictoriaString = "DesafioVictoria";
@@ -31,6 +47,7 @@ public class JuegoManager : MonoBehaviour
 	void Start()
 	{
 		camara1 = Camera.main.gameObject;
+		Estadisticas.IniciarSesion();
 		IdiomaManager.PreloadIdioma();
 		PetsManager.LoadPetsManager();
 		PetsManager.getPetsManager();
@@ -60,6 +77,35 @@ public class JuegoManager : MonoBehaviour
 		foreach (pet p in UsersManager.Player.Pets)
 			falta += p.TOTAL_PS - p.PS;
 		return (falta + 19) / 20;
+	}
+
+	/// <summary>The player's coins and diamonds on the HUD.</summary>
+	public static void ActualizarHud()
+	{
+		GameObject.Find("HubDineroDats").GetComponent<TextMesh>().text = "" + UsersManager.Player.dinero;
+		GameObject.Find("HubDiamDats").GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
+	}
+
+	/// <summary>The pet library: the face and name of each pet the player has had, and how many.</summary>
+	public static void DrawBiblioteca()
+	{
+		GameObject biblioteca = GameObject.Find("Biblioteca");
+		for (int id = 1; id < UsersManager.Player.BiblioPets.Length; id++)
+		{
+			if (UsersManager.Player.BiblioPets[id])
+			{
+				Transform hueco = biblioteca.transform.Find("Pet" + id);
+				hueco.renderer.material.mainTexture = (Texture2D)Resources.Load("Caras/" + id);
+				hueco.Find("Nombre").GetComponent<TextMesh>().text = PetsManager.DameMascota(id).Name;
+			}
+		}
+		biblioteca.transform.Find("Total").GetComponent<TextMesh>().text = "" + UsersManager.Player.getnumberDistincPets();
+	}
+
+	public static void MoveCameraInmediate(Vector3 destino)
+	{
+		Camera.main.transform.position = destino;
+		Move = false;
 	}
 
 	/// <summary>The main camera travels to the target over the next frames at that speed.</summary>

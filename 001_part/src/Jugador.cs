@@ -27,6 +27,21 @@ public class Jugador
 			Pets[i] = new pet();
 	}
 
+	/// <summary>Puts the pet in the first free team slot and marks it as had; the slot, or -1 when the team is full.</summary>
+	public int addPet(pet nuevo)
+	{
+		BiblioPets[nuevo.id_pet] = true;
+		for (int i = 0; i < Pets.Length; i++)
+		{
+			if (Pets[i].id_pet == 0)
+			{
+				Pets[i] = nuevo;
+				return i;
+			}
+		}
+		return -1;
+	}
+
 	/// <summary>How many different pets the player has had.</summary>
 	public int getnumberDistincPets()
 	{

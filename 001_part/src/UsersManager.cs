@@ -12,11 +12,14 @@ public class UsersManager
 		return Player;
 	}
 
-	/// <summary>Loads the saved player, or makes a new one when none is saved; true when one was saved.</summary>
+	/// <summary>
+	/// Loads the saved player, or makes a new one when none is saved, with the diamonds kept from a
+	/// restart; true when one was saved.
+	/// </summary>
 	public static bool UserExist()
 	{
 		bool existe = PlayerPrefs.HasKey("Player");
-		Player = existe ? Jugador.Cargar(PlayerPrefs.GetString("Player")) : new Jugador();
+		Player = existe ? Jugador.Cargar(PlayerPrefs.GetString("Player")) : new Jugador { Fichas = JuegoManager.DiamReinit };
 		return existe;
 	}
 

@@ -16,6 +16,13 @@ public class pet
 	/// <summary>Health left, and its total.</summary>
 	public int PS;
 	public int TOTAL_PS;
+	public int AT;
+	public int DF;
+	public int VE;
+	public int AT_ESP;
+	public int DF_ESP;
+	/// <summary>The ids of its four attacks; 0 is none.</summary>
+	public int[] Ataques = new int[4];
 	/// <summary>0 to 100.</summary>
 	public int Afinidad;
 	/// <summary>The colour it was caught with; white leaves its images as they are.</summary>
@@ -31,6 +38,39 @@ public class pet
 	public static int ExpNivel(int nivel)
 	{
 		return nivel * nivel * nivel;
+	}
+
+	/// <summary>That level, its experience, and the stats of the level from its base stats in the data, health full.</summary>
+	public void SetLevelAndExp(int nivel)
+	{
+		level = nivel;
+		exp = ExpNivel(nivel);
+		TOTAL_PS = Stat("PS") + nivel + 5;
+		PS = TOTAL_PS;
+		AT = Stat("AT");
+		DF = Stat("DF");
+		VE = Stat("VE");
+		AT_ESP = Stat("AT_ESP");
+		DF_ESP = Stat("DF_ESP");
+	}
+
+	int Stat(string nombre)
+	{
+		return (int)Datos[nombre] * level / 50 + 5;
+	}
+
+	/// <summary>The last four attacks it learns up to that level, from the data (level: attack).</summary>
+	public void setAttacksPetLevel(int nivel)
+	{
+		Hashtable aprende = (Hashtable)Datos["Ataques"];
+		ArrayList niveles = new ArrayList();
+		foreach (string n in aprende.Keys)
+			if (int.Parse(n) <= nivel)
+				niveles.Add(int.Parse(n));
+		niveles.Sort();
+		Ataques = new int[4];
+		for (int i = 0; i < 4 && i < niveles.Count; i++)
+			Ataques[i] = (int)aprende[niveles[niveles.Count - 1 - i].ToString()];
 	}
 
 	/// <summary>Experience toward the next level, from 0 to 1.</summary>

@@ -12,6 +12,7 @@ public abstract class GameTest
         Scene.Reset();
         Application.systemLanguage = SystemLanguage.English;
         JuegoManager.Move = false;
+        JuegoManager.DiamReinit = 0;
         GameCenterBinding.signedInAlias = null;
         GameCenterBinding.reported.Clear();
     }
