@@ -74,6 +74,15 @@ public partial class Alert : MonoBehaviour
 		Destroy(GameObject.Find("AlertasEsperaCompra"));
 	}
 
+	/// <summary>The invitation to sign in to Facebook: the text given, or the one about what it opens.</summary>
+	public static void AlertFbInicio(int tipo, Vector3 posicion, bool a, string texto, bool b)
+	{
+		GameObject alerta = CrearAlerta("AlertFbInicio", posicion);
+		PonerTexto(alerta, "Texto", texto != "" ? texto : IdiomaManager.GetText("ConsigueAcceso"));
+		PonerTexto(alerta, "BotonSi/Texto", IdiomaManager.GetText("FBSi"));
+		PonerTexto(alerta, "BotonNo/Texto", IdiomaManager.GetText("FBNo"));
+	}
+
 	/// <summary>The new pet in that team slot: its image, name and level.</summary>
 	public static void AlertNewZoneCaptured(int slot, Vector3 posicion)
 	{

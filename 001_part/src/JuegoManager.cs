@@ -15,6 +15,7 @@ public class JuegoManager : MonoBehaviour
 	/// <summary>"Chico" or "Chica": the player's look.</summary>
 	public static string TipoDePersona = "Chico";
 	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
+	public static Vector3 Menu_Position = new Vector3(0f, 0f, -10f);
 	public static Vector3 InfoPet_Position = new Vector3(80f, 0f, -10f);
 	/// <summary>The store's product ids: the diamond packs.</summary>
 	public static string PagoTeraCoins1 = "diamantes1";
@@ -54,6 +55,7 @@ public class JuegoManager : MonoBehaviour
 		UsersManager.UserExist();
 		DesafiosManager.getDesafiosManager();
 		DesafiosManager.LoadDesafios();
+		OfertasManager.LoadOfertas();
 	}
 
 	void Update()
@@ -77,6 +79,12 @@ public class JuegoManager : MonoBehaviour
 		foreach (pet p in UsersManager.Player.Pets)
 			falta += p.TOTAL_PS - p.PS;
 		return (falta + 19) / 20;
+	}
+
+	/// <summary>The matchmaking group of the player: one for every ten victories, so players of like strength meet.</summary>
+	public static uint GetGrupoMultiplayer()
+	{
+		return (uint)(UsersManager.Player.victorias / 10 + 1);
 	}
 
 	/// <summary>The player's coins and diamonds on the HUD.</summary>
