@@ -62,4 +62,20 @@ public partial class Alert : MonoBehaviour
 	{
 		alerta.transform.Find(hijo).GetComponent<TextMesh>().text = texto;
 	}
+
+	/// <summary>The alert asking to rate the game: the question and the words of its two buttons.</summary>
+	public static void showAlertRateApp()
+	{
+		GameObject alerta = CrearAlerta("AlertRateApp", DelanteDeCamara());
+		foreach (string texto in new[] { "ValoraRate", "SiRate", "NoRate" })
+			PonerTexto(alerta, texto, IdiomaManager.GetText(texto));
+	}
+
+	/// <summary>The new-zone alert at the position: its title and the zone's name (the ZONA&lt;n&gt; text).</summary>
+	public static void AlertNewZoneNew(int zona, Vector3 posicion)
+	{
+		GameObject alerta = CrearAlerta("AlertNewZone", posicion);
+		PonerTexto(alerta, "Titulo", IdiomaManager.GetText("NewZoneTitulo"));
+		PonerTexto(alerta, "Zona", IdiomaManager.GetText("ZONA" + zona));
+	}
 }

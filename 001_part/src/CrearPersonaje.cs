@@ -35,4 +35,16 @@ public class CrearPersonaje : MonoBehaviour
 		}
 		return personaje;
 	}
+
+	/// <summary>
+	/// An enemy of the map at the position, of kind "Normal" or "Final": its child "Malo" shows the texture
+	/// Texturas/Malos/&lt;kind&gt;/&lt;pose&gt;_&lt;number&gt;.
+	/// </summary>
+	public static GameObject CrearMalos(Vector3 posicion, string tipo, int pose, int numero)
+	{
+		GameObject malo = new GameObject("Malo" + tipo);
+		malo.transform.position = posicion;
+		malo.transform.Find("Malo").renderer.material.mainTexture = (Texture2D)Resources.Load("Texturas/Malos/" + tipo + "/" + pose + "_" + numero);
+		return malo;
+	}
 }

@@ -13,6 +13,7 @@ public class JuegoManager : MonoBehaviour
 	/// <summary>"Chico" or "Chica": the player's look.</summary>
 	public static string TipoDePersona = "Chico";
 	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
+	public static Vector3 Aventura_Position = new Vector3(0f, -20f, -10f);
 	/// <summary>The prefixes of the achievement ids: prefix plus the challenge's amount.</summary>
 	public static string DesafioCapturaString = "DesafioCaptura";
 	public static string DesafioVictoriaString = "DesafioVictoria";

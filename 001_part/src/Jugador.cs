@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text.Json;
 
 /// <summary>
@@ -20,6 +21,8 @@ public class Jugador
 	public string Nombre = "";
 	public int NumeroPetsMultiPlayer;
 	public string CadenaPersonaje = "";
+	/// <summary>The numbers of the items the player holds.</summary>
+	public List<int> Objetos = new List<int>();
 
 	public Jugador()
 	{
@@ -45,5 +48,15 @@ public class Jugador
 	public static Jugador Cargar(string texto)
 	{
 		return JsonSerializer.Deserialize<Jugador>(texto, Formato);
+	}
+
+	public bool TieneObjeto(int id)
+	{
+		return Objetos.Contains(id);
+	}
+
+	public void AddObject(int id)
+	{
+		Objetos.Add(id);
 	}
 }

@@ -17,6 +17,7 @@ public class Mapa : MonoBehaviour
     public Mapa(int Id, int Ancho, int Alto, int VisibleAncho, int VisibleAlto, int NumeroTiles, int ZonaId)
     {
         this.Id = Id;
+        this.Ancho = Ancho; this.Alto = Alto;
         this.FondoTiles = GameObject.Find("FondoTiles");
         this.NumeroTiles = NumeroTiles;
         this.VisibleAncho = VisibleAncho;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// The player, saved in PlayerPrefs under "Player".
@@ -30,5 +31,15 @@ public class UsersManager
 	{
 		for (int i = 0; i < Player.Pets.Length; i++)
 			Player.Pets[i] = new pet();
+	}
+
+	/// <summary>
+	/// The final enemy of that number, from Resources/EnemigosFinales.xml: its cadena "Name-Pose-Number"
+	/// split in fields, fields 1 and 2 the pose and the number CrearPersonaje.CrearMalos draws it with.
+	/// </summary>
+	public static string[] CargarCadenaEnemigoFinal(int numero)
+	{
+		Hashtable enemigo = (Hashtable)LoadXml.LeerXML2("EnemigosFinales")[numero.ToString()];
+		return ((string)enemigo["Cadena"]).Split('-');
 	}
 }

@@ -17,7 +17,11 @@ public class Zona10 : MonoBehaviour
 	// Texturas de la zona
 	public static Texture2D[] Textures;
 
-	public static void CargarMapas(){}
+	public static void CargarMapas(){
+		ZonaId = 10;
+		Textures = ZonesManager.CargarMapas(ZonaId, Maps, out DesfaseMapa, out NumeroTiles);
+		LoadTextures();
+	}
 
 	/// <summary>
 	/// Metodo que se encarga de cargar las texturas de Tiles de la zona

@@ -10,4 +10,11 @@ public partial class Zona20 : MonoBehaviour
     public static int DesfaseMapa;
 
     public static Texture2D[] Textures;
+    public static Mapa[] Maps = new Mapa[32];
+
+    public static void CargarMapas()
+    {
+        ZonaId = 20;
+        Textures = ZonesManager.CargarMapas(ZonaId, Maps, out DesfaseMapa, out NumeroTiles);
+    }
 }

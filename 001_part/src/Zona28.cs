@@ -9,6 +9,10 @@ public partial class Zona28 : MonoBehaviour
 	public static int NumeroTiles;
 	public static int DesfaseMapa ;
 	public static Texture2D[] Textures ;
+	public static Mapa[] Maps = new Mapa[32];
 
-
+	public static void CargarMapas()
+	{
+		Textures = ZonesManager.CargarMapas(ZonaId, Maps, out DesfaseMapa, out NumeroTiles);
+	}
 }

@@ -16,4 +16,11 @@ public partial class Zona6 : MonoBehaviour
 	/// Shared by all instances; assigning it affects every reader.
 	/// </summary>
 	public static int DesfaseMapa;
+	public static Mapa[] Maps = new Mapa[32];
+
+	public static void CargarMapas()
+	{
+		ZonaId = 6;
+		Textures = ZonesManager.CargarMapas(ZonaId, Maps, out DesfaseMapa, out NumeroTiles);
+	}
 }

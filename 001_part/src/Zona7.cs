@@ -11,4 +11,11 @@ public partial class Zona7 : MonoBehaviour {
 	/// Null until something assigns the array.
 	/// </summary>
 	public static Texture2D[] Textures;
+	public static Mapa[] Maps = new Mapa[32];
+
+	public static void CargarMapas()
+	{
+		ZonaId = 7;
+		Textures = ZonesManager.CargarMapas(ZonaId, Maps, out DesfaseMapa, out NumeroTiles);
+	}
 }
