@@ -30,6 +30,7 @@ public class JuegoManager : MonoBehaviour
 	public static string PagoTeraCoins10 = "diamantes10";
 	/// <summary>The level a pet given to the player starts at.</summary>
 	public static int level_in_start = 5;
+	public static Vector3 Aventura_Position = new Vector3(0f, -20f, -10f);
 	/// <summary>The prefixes of the achievement ids: prefix plus the challenge's amount.</summary>
 	public static string DesafioCapturaString = "DesafioCaptura";
 	public static string DesafioVictoriaString = "DesafioVictoria";
