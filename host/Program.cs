@@ -10,6 +10,8 @@ using UnityEngine;
 static class Program
 {
     static readonly Assembly[] assemblies = { typeof(JuegoManager).Assembly, typeof(GameObject).Assembly };
+    /// <summary>The store's and the offer wall's answers that pay: only the store sends them, never the host.</summary>
+    static readonly string[] storeOnly = { "LoadUrl", "PurchaseSucc", "PurchaseSuccTapJoy" };
 
     static void Main(string[] args)
     {
@@ -20,7 +22,7 @@ static class Program
             List<string> words = Words(line);
             if (words.Count == 0 || words[0].StartsWith("#"))
                 continue;
-            try { Run(words); }
+            try { Run(words, line); }
             catch (Exception e)
             {
                 Exception cause = e is TargetInvocationException ? e.InnerException : e;
@@ -40,7 +42,7 @@ static class Program
         return words;
     }
 
-    static void Run(List<string> w)
+    static void Run(List<string> w, string line)
     {
         int n = w.Count > 1 && int.TryParse(w[w.Count - 1], out int count) ? count : 1;
         switch (w[0])
@@ -54,7 +56,12 @@ static class Program
                 break;
             case "hold": Input.pointed = GameObject.Find(w[1]); Input.held = true; Frames(n); break;
             case "release": Input.held = false; Input.pointed = null; Frames(n); break;
-            case "send": GameObject.Find(w[1]).SendMessage(w[2], w.Count > 3 ? w[3] : null); break;
+            case "send":
+                if (storeOnly.Contains(w[2]))
+                    Console.WriteLine(w[2] + " is the store's answer: only the store sends it, and here it answers unpaid.");
+                else
+                    GameObject.Find(w[1]).SendMessage(w[2], w.Count > 3 ? line.Substring(line.IndexOf(" " + w[2] + " ") + w[2].Length + 2).Trim() : null);
+                break;
             case "call": Call(w[1], w.Skip(2).ToArray()); break;
             case "set": Set(w[1], w[2]); break;
             case "show": Show(GameObject.Find(w[1])); break;

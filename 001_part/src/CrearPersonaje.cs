@@ -13,7 +13,13 @@ public class CrearPersonaje : MonoBehaviour
 	/// <summary>The player's character, of the look JuegoManager.TipoDePersona.</summary>
 	public static GameObject CargarMiPersonajeHistoria(Vector3 posicion)
 	{
-		return CargarPersonajeConCadena(posicion, JuegoManager.TipoDePersona + "-1-1-1-1-1-1");
+		return CargarPersonajeConCadena(posicion, CadenaDe(JuegoManager.TipoDePersona));
+	}
+
+	/// <summary>The cadena of the player's look: "Chico" or "Chica", with the first of each part.</summary>
+	public static string CadenaDe(string tipo)
+	{
+		return tipo + "-1-1-1-1-1-1";
 	}
 
 	public static GameObject CargarPersonajeConCadena(Vector3 posicion, string cadena)

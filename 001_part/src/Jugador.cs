@@ -17,7 +17,7 @@ public class Jugador
 	public int dinero;
 	public int victorias;
 	public int combates;
-	/// <summary>A match opponent's name, number of pets and look (a CrearPersonaje cadena).</summary>
+	/// <summary>A match opponent's name and number of pets; the look (a CrearPersonaje cadena) is saved with every player.</summary>
 	public string Nombre = "";
 	public int NumeroPetsMultiPlayer;
 	public string CadenaPersonaje = "";

@@ -21,11 +21,15 @@ public class UsersManager
 	{
 		bool existe = PlayerPrefs.HasKey("Player");
 		Player = existe ? Jugador.Cargar(PlayerPrefs.GetString("Player")) : new Jugador { Fichas = JuegoManager.DiamReinit };
+		if (existe)
+			JuegoManager.TipoDePersona = Player.CadenaPersonaje.Split('-')[0];
 		return existe;
 	}
 
+	/// <summary>Saves the player, with the look JuegoManager.TipoDePersona as its CadenaPersonaje.</summary>
 	public static void guardaPlayerGamePref()
 	{
+		Player.CadenaPersonaje = CrearPersonaje.CadenaDe(JuegoManager.TipoDePersona);
 		PlayerPrefs.SetString("Player", Player.Guardar());
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,8 +14,11 @@ public abstract class GameTest
         Application.systemLanguage = SystemLanguage.English;
         JuegoManager.Move = false;
         JuegoManager.DiamReinit = 0;
+        JuegoManager.TipoDePersona = "Chico";
         GameCenterBinding.signedInAlias = null;
         GameCenterBinding.reported.Clear();
+        // Mapas keeps the zone entered last, with maps painted on the scene's tiles: none is entered yet.
+        typeof(Mapas).GetField("UltimaZona", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
     }
 
     /// <summary>The game started as the host starts it: the object "JuegoManager" with its component, one frame.</summary>

@@ -1,17 +1,11 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Map 1 (zone 30) is 10 x 8 shown from tile (1, 1): window cell (x, y) is tile (x + 1, y + 1).</summary>
 public class MapasTests : GameTest
 {
-    public MapasTests()
-    {
-        // Mapas keeps the zone entered last across tests: each test starts with none entered.
-        typeof(Mapas).GetField("UltimaZona", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
-        StartGame();
-    }
+    public MapasTests() { StartGame(); }
 
     static Transform Celda(int x, int y) { return GameObject.Find("FondoTiles/Celda" + x + "_" + y).transform; }
 

@@ -40,8 +40,11 @@ public class PlayerTests : GameTest
         nuevo.Pets[1] = PetsManager.DameMascota(4);
         nuevo.Pets[1].level = 7;
         nuevo.BiblioPets[4] = true;
+        JuegoManager.TipoDePersona = "Chica";
         UsersManager.guardaPlayerGamePref();
+        JuegoManager.TipoDePersona = "Chico";
         Assert.True(UsersManager.UserExist());
+        Assert.Equal("Chica", JuegoManager.TipoDePersona);
 
         Jugador leido = UsersManager.getPlayer();
         Assert.NotSame(nuevo, leido);
