@@ -8,8 +8,15 @@ public partial class Alert : MonoBehaviour
 {
 	/// <summary>The pre-battle alert being filled.</summary>
 	public static GameObject AlertCobatesPartido;
-	/// <summary>Input on the new alerts: closed while a screen fills, opened by its "ActivarPulsado" clip.</summary>
-	public static bool PuedoPulsarBotonAlertasNuevas = true;
+	/// <summary>
+	/// Input on the new alerts, and on the menu buttons (VolverMenu.CanPush, the same flag): closed while
+	/// a screen fills, opened by its "ActivarPulsado" clip.
+	/// </summary>
+	public static bool PuedoPulsarBotonAlertasNuevas
+	{
+		get { return VolverMenu.CanPush; }
+		set { VolverMenu.CanPush = value; }
+	}
 
 	/// <summary>Makes the pre-battle alert of that kind the one to fill: the object "AlertCombatesPartido&lt;kind&gt;".</summary>
 	public static void DefineEnemigo(string tipo)

@@ -16,6 +16,7 @@ public class JuegoManager : MonoBehaviour
 	public static string TipoDePersona = "Chico";
 	public static Vector3 Choose_Pet_Position = new Vector3(40f, 0f, -10f);
 	public static Vector3 Menu_Position = new Vector3(0f, 0f, -10f);
+	public static Vector3 Mercado_Position = new Vector3(120f, 0f, -10f);
 	public static Vector3 InfoPet_Position = new Vector3(80f, 0f, -10f);
 	/// <summary>The store's product ids: the diamond packs.</summary>
 	public static string PagoTeraCoins1 = "diamantes1";

@@ -3,7 +3,8 @@ using UnityEngine;
 public class VolverMenu : MonoBehaviour
 {
 	/// <summary>
-	/// The menu and shop buttons do nothing until this flag is set elsewhere.
+	/// The menu and shop buttons do nothing until this flag is set: it is Alert.PuedoPulsarBotonAlertasNuevas,
+	/// which a result screen's "ActivarPulsado" clip opens.
 	/// </summary>
 	public static bool CanPush=false;
     /// <summary>

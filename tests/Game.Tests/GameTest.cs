@@ -16,6 +16,7 @@ public abstract class GameTest
         JuegoManager.DiamReinit = 0;
         JuegoManager.TipoDePersona = "Chico";
         GameCenterBinding.signedInAlias = null;
+        GameCenterBinding.available = true;
         GameCenterBinding.reported.Clear();
         // Mapas keeps the zone entered last, with maps painted on the scene's tiles: none is entered yet.
         typeof(Mapas).GetField("UltimaZona", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);

@@ -4,6 +4,72 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
+    static void Pulsar(string nombre) { GameObject.Find(nombre).GetComponent<VolverMenu>().SendMessage("OnMouseDown"); }
+
+    [Fact]
+    public void MenuButtonsWaitForTheResultScreenToOpenInput()
+    {
+        StartGame();
+        VolverMenu.CanPush = false;
+        JuegoManager.Pantalla = "Batalla";
+        Pulsar("IrAlMenu");
+        Pulsar("IrAlTienda");
+        Assert.Equal("Batalla", JuegoManager.Pantalla);
+
+        UsersManager.Player.Pets[0] = PetsManager.DameMascota(1);
+        UsersManager.Player.Pets[1] = PetsManager.DameMascota(2);
+        Alert.RellenarAlertAfterBatalla(true);
+        Frames(5);
+        Pulsar("IrAlTienda");
+        Assert.Equal("Batalla", JuegoManager.Pantalla);
+        Frames(1);
+        Assert.True(Alert.PuedoPulsarBotonAlertasNuevas);
+
+        Pulsar("IrAlTienda");
+        Assert.Equal("Aventura", JuegoManager.Pantalla);
+        Pulsar("IrAlMenu");
+        Assert.Equal("Menu", JuegoManager.Pantalla);
+        Assert.Contains("TerapetsSongIntro", GameObject.Find("SoundsManager").GetComponent<AudioSource>().played);
+        Frames(60);
+        Assert.Equal(JuegoManager.Menu_Position, Camera.main.transform.position);
+
+        Alert.RellenarAlertAfterBatallaLose(false);
+        Assert.False(VolverMenu.CanPush);
+        Pulsar("IrAlTienda2");
+        Assert.Equal("Batalla", JuegoManager.Pantalla);
+    }
+
+    [Fact]
+    public void MultiplayerAsksTheMatchmakerOnlyWhenSignedIn()
+    {
+        StartGame();
+        GameCenterMultiplayerBinding.requests.Clear();
+        UsersManager.Player.victorias = 25;
+        Pulsar("IrAlMultijugador");
+        GameCenterBinding.available = false;
+        GameCenterBinding.signedInAlias = "Ana";
+        Pulsar("IrAlMultijugador");
+        Assert.Empty(GameCenterMultiplayerBinding.requests);
+        Assert.Equal(2, Debug.lines.Count(l => l == "No estas autentificado en GameCenter"));
+
+        GameCenterBinding.available = true;
+        Pulsar("IrAlMultijugador");
+        Assert.Equal("2-2 group 3 attributes 0", GameCenterMultiplayerBinding.requests.Single());
+    }
+
+    [Fact]
+    public void MarketShowsTheItemsOfTheCurrentZone()
+    {
+        StartGame();
+        Mapas.RecargarSiEsZonanueva(300);
+        Pulsar("IrAlMercado");
+
+        Assert.Equal("Mercado", JuegoManager.Pantalla);
+        Assert.True(JuegoManager.Move);
+        Assert.Equal("Market " + IdiomaManager.GetText("ZONA2"), Text("Mercado/Titulo"));
+        Assert.Equal(IdiomaManager.GetText("OBJECT_TITLE_3"), Text("Mercado/Objeto2/Nombre"));
+    }
+
     static GameObject Boton(string nombre)
     {
         GameObject boton = GameObject.Find("AlertOfertas/AlertRect/" + nombre);
