@@ -13,6 +13,12 @@ public class AventuraManager : MonoBehaviour
 	public static int DefaultVisibleAncho = 9;
 	public static int DefaultVisibleAlto = 7;
 
+	/// <summary>The adventure screen's zone picture, "Aventura/Zona": the texture of that name.</summary>
+	public static void TexturaZonas(string nombre)
+	{
+		GameObject.Find("Aventura/Zona").renderer.material.mainTexture = (Texture2D)Resources.Load("Texturas/Zonas/" + nombre);
+	}
+
 	/// <summary>Whether the final enemy or item on that tile of that map has been used up (PlayerPrefs "TileActivo_map_x_y" is 1).</summary>
 	public static bool TileActivo(int IdMapa, int x, int y)
 	{

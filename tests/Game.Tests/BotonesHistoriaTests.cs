@@ -30,6 +30,44 @@ public class BotonesHistoriaTests : GameTest
         Assert.Equal(pagina, Text("Historia1/Fondo/TextoHistoria"));
     }
 
+    static void Pulsar(string nombre) { GameObject.Find(nombre).GetComponent<BotonReinicio>().SendMessage("OnMouseDown"); }
+
+    [Fact]
+    public void RestartMenuComesDownGoesUpAndRestartsANewGameKeepingTheDiamonds()
+    {
+        StartGame();
+        UsersManager.Player.Fichas = 42;
+        UsersManager.Player.combates = 7;
+        UsersManager.Player.victorias = 3;
+        UsersManager.guardaPlayerGamePref();
+        GameObject.Find("FondoMenu/Vip/Vip_base").GetComponent<Button>().TutorialSkip = true;
+        GameObject.Find("Character");
+        GameObject.Find("PersonajeC");
+        Mapas.RecargarSiEsZonanueva(1);
+        AventuraManager.MiMapa = Mapas.DameMapa(1);
+        AventuraManager.MiMapa.PintarMapa();
+        Transform menu = GameObject.Find("ReiniciarMenu").transform;
+
+        Pulsar("Reiniciar");
+        Assert.Equal(1.135017f, menu.position.y);
+        Pulsar("NoReinicio");
+        Assert.Equal(12f, menu.position.y);
+        Pulsar("Reiniciar");
+        Pulsar("SiReinicio");
+        Scene.Frame();
+
+        Assert.False(GameObject.Find("FondoMenu/Vip/Vip_base").GetComponent<Button>().TutorialSkip);
+        Assert.Equal(IdiomaManager.GetText("TituloTuto_1"), Text("DialogoTutorial/Titulo"));
+        Assert.False(PlayerPrefs.HasKey("Player"));
+        Assert.Equal((42, 0, 0), (UsersManager.Player.Fichas, UsersManager.Player.victorias, UsersManager.Player.combates));
+        Assert.Equal("42", Text("HubDiamDats"));
+        Assert.Equal(12f, menu.position.y);
+        Assert.DoesNotContain(Scene.Objects, o => o.name == "Character" || o.name == "PersonajeC");
+        Assert.Equal(0, ZonesManager.priVez);
+        Assert.DoesNotContain(GameObject.Find("FondoTiles/Celda2_2").transform.Cast<Transform>(), c => c.name == "ObjetoPintado");
+        Assert.Equal("FirstZone", GameObject.Find("Aventura/Zona").renderer.material.mainTexture.name);
+    }
+
     [Fact]
     public void ASimonButtonTellsWhichWasPressed()
     {
