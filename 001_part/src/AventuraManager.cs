@@ -7,6 +7,8 @@ public class AventuraManager : MonoBehaviour
 {
 	/// <summary>The map shown.</summary>
 	public static Mapa MiMapa;
+	/// <summary>The player on the map; a map is entered at its first cell inside the border, (1, 1).</summary>
+	public static ObjetoMapa PersonajePlayer = new ObjetoMapa(1, 1, "Personaje", null);
 	/// <summary>The zone of the map entered last.</summary>
 	public static int ZonaActual;
 	/// <summary>The size in tiles of the window of the map shown on the screen.</summary>
