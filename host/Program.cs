@@ -108,9 +108,10 @@ static class Program
     /// <summary>The record with repeats in a row written once, "xN".</summary>
     static IEnumerable<string> Runs(List<string> record)
     {
-        for (int i = 0, run; i < record.Count; i += run)
+        for (int i = 0, run = 1; i < record.Count; i += run, run = 1)
         {
-            for (run = 1; i + run < record.Count && record[i + run] == record[i]; run++) { }
+            while (i + run < record.Count && record[i + run] == record[i])
+                run++;
             yield return run > 1 ? record[i] + " x" + run : record[i];
         }
     }

@@ -56,6 +56,7 @@ namespace UnityEngine
 
         public Color[] GetPixels() { return (Color[])pixels.Clone(); }
         public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
+        /// <summary>Would upload the pixels to the graphics card; there is none, and the pixels are read where they are.</summary>
         public void Apply() { }
 
         /// <summary>Reads the screen, which is blank (black), into the texture at (destX, destY).</summary>
