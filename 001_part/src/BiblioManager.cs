@@ -16,10 +16,7 @@ public class BiblioManager : MonoBehaviour
 	{
 		pet elpet = DesdeBiblioteca ? PetsManager.DameMascota(indice) : UsersManager.Player.Pets[indice];
 		Transform pagina = GameObject.Find("Biblioteca/PetInfo").transform;
-		pagina.Find("PetImagen").renderer.material.mainTexture = (Texture2D)Resources.Load("Pets/" + elpet.id_pet);
-		pagina.Find("Nombre").GetComponent<TextMesh>().text = elpet.Name;
-		pagina.Find("Tipo1").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + elpet.type1);
-		pagina.Find("Tipo2").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + elpet.type2);
+		EquipManager.MostrarPet(pagina, elpet);
 		pagina.Find("Nivel").GetComponent<TextMesh>().text = ConNivel ? "" + elpet.level : "";
 	}
 }

@@ -25,13 +25,19 @@ public class EquipManager : MonoBehaviour
 	{
 		pet elpet = UsersManager.Player.Pets[slot];
 		Transform info = GameObject.Find("InfoPet").transform;
-		info.Find("PetImagen").renderer.material.mainTexture = (Texture2D)Resources.Load("Pets/" + elpet.id_pet);
-		info.Find("Tipo1").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + elpet.type1);
-		info.Find("Tipo2").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + elpet.type2);
-		info.Find("Nombre").GetComponent<TextMesh>().text = elpet.Name;
+		MostrarPet(info, elpet);
 		info.Find("Nivel").GetComponent<TextMesh>().text = "" + elpet.level;
 		int[] stats = { elpet.TOTAL_PS, elpet.AT, elpet.DF, elpet.VE, elpet.AT_ESP, elpet.DF_ESP };
 		for (int i = 0; i < stats.Length; i++)
 			info.Find(PetsManager.What_Name(i + 1)).GetComponent<TextMesh>().text = "" + stats[i];
+	}
+
+	/// <summary>A pet's page, here or in the library: its image, name and types.</summary>
+	public static void MostrarPet(Transform pagina, pet elpet)
+	{
+		pagina.Find("PetImagen").renderer.material.mainTexture = (Texture2D)Resources.Load("Pets/" + elpet.id_pet);
+		pagina.Find("Nombre").GetComponent<TextMesh>().text = elpet.Name;
+		pagina.Find("Tipo1").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + elpet.type1);
+		pagina.Find("Tipo2").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + elpet.type2);
 	}
 }
