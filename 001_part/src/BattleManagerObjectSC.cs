@@ -88,6 +88,8 @@ public class BattleManagerObjectSC : MonoBehaviour
         var m = Mapas.DameMapa(Mapa);
         AventuraManager.MiMapa = m;
         AventuraManager.MiMapa.PintarMapa(true);
+        AventuraManager.PersonajePlayer = new ObjetoMapa(1, 1, "Personaje", null);
+        GameObject.Find("Character").transform.position = GameObject.Find("FondoTiles/Celda" + (1 - m.DesfaseX) + "_" + (1 - m.DesfaseY)).transform.position;
     }
     private void showAlertEsperaCompra()
     {

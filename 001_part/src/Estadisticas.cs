@@ -31,16 +31,17 @@ public class Estadisticas
 		return Desde("EstSesionActual");
 	}
 
-	/// <summary>Since the last purchase; -1 when there has been none.</summary>
+	/// <summary>From the purchase before the last one to the last one; -1 when there was none before it.</summary>
 	public static double DameTiempoUltimaCompra()
 	{
-		return PlayerPrefs.HasKey("EstUltimaCompra") ? Desde("EstUltimaCompra") : -1;
+		return PlayerPrefs.GetFloat("EstTiempoUltimaCompra", -1);
 	}
 
 	public static void ActualizarCompra(float precio)
 	{
 		PlayerPrefs.SetFloat("EstDineroGastado", DineroGastado + precio);
 		PlayerPrefs.SetInt("EstVecesComprado", NumeroVecesComprado + 1);
+		PlayerPrefs.SetFloat("EstTiempoUltimaCompra", PlayerPrefs.HasKey("EstUltimaCompra") ? (float)Desde("EstUltimaCompra") : -1);
 		PlayerPrefs.SetString("EstUltimaCompra", DateTime.UtcNow.Ticks.ToString());
 	}
 

@@ -54,7 +54,9 @@ public class JuegoManager : MonoBehaviour
 		IdiomaManager.PreloadIdioma();
 		PetsManager.LoadPetsManager();
 		PetsManager.getPetsManager();
+		PetsManager.LlenarPets();
 		UsersManager.UserExist();
+		AventuraManager.ZonaActual = ZonesManager.GetIdZona(PlayerPrefs.GetInt("Terapets2MapaActual", 1));
 		DesafiosManager.getDesafiosManager();
 		DesafiosManager.LoadDesafios();
 		OfertasManager.LoadOfertas();

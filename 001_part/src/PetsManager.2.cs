@@ -16,4 +16,11 @@ public partial class PetsManager
 		elpet.type2 = (int)datos["Tipo2"];
 		return elpet;
 	}
+
+	/// <summary>Each pet of the table getPetsManager loaded fills its slot, Pets[id].</summary>
+	public static void LlenarPets()
+	{
+		foreach (string id in ArrayPetsXml.Keys)
+			Pets[int.Parse(id)] = DameMascota(int.Parse(id));
+	}
 }

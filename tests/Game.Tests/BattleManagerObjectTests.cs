@@ -29,12 +29,15 @@ public class BattleManagerObjectTests : GameTest
         Assert.Equal("127", Text("HubDiamDats"));
         Assert.Equal(127, Jugador.Cargar(PlayerPrefs.GetString("Player")).Fichas);
         Assert.Equal((3.99f, 1), (Estadisticas.DineroGastado, Estadisticas.NumeroVecesComprado));
+        Assert.Contains("TiempoUltimaCompra=-1,", Debug.lines.Single(l => l.StartsWith("logEvent Compra")));
+        manager.SendMessage("PurchaseSucc", "diamantes1");
+        Assert.Contains("TiempoUltimaCompra=0,", Debug.lines.Last(l => l.StartsWith("logEvent Compra")));
 
         manager.SendMessage("PurchaseRefund", "diamantes3");
-        Assert.Equal(0, UsersManager.Player.Fichas);
-        Assert.Equal("0", Text("HubDiamDats"));
-        Assert.Equal(0, Estadisticas.NumeroVecesComprado);
-        Assert.Equal(new[] { "Compra", "Refund" }, FlurryAndroid.events);
+        Assert.Equal(33, UsersManager.Player.Fichas);
+        Assert.Equal("33", Text("HubDiamDats"));
+        Assert.Equal(1, Estadisticas.NumeroVecesComprado);
+        Assert.Equal(new[] { "Compra", "Compra", "Refund" }, FlurryAndroid.events);
     }
 
     [Fact]

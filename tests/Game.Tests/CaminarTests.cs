@@ -45,6 +45,20 @@ public class CaminarTests : GameTest
         Assert.Equal(new Vector3(-1f, -1f, 0f), personaje.position);
     }
 
+    [Fact]
+    public void AMapSwitchPutsThePlayerOnTheEntryCellAndWalkingGoesOnThere()
+    {
+        GameObject manager = GameObject.Find("BattleManagerObject");
+        manager.GetComponent<BattleManagerObjectSC>();
+        manager.SendMessage("RecargarSiEsZonanueva", 20);
+        Assert.Equal((1, 1), (AventuraManager.PersonajePlayer.X, AventuraManager.PersonajePlayer.Y));
+        Assert.Equal(GameObject.Find("FondoTiles/Celda1_1").transform.position, personaje.position);
+
+        Mantener("Joystick/BotonJoystick0", 9);
+        Assert.Equal((1, 0), (AventuraManager.PersonajePlayer.X, AventuraManager.PersonajePlayer.Y));
+        Assert.Equal(GameObject.Find("FondoTiles/Celda1_0").transform.position, personaje.position);
+    }
+
     [Theory]
     [InlineData(2, 2, "Joystick/BotonJoystick1")]
     [InlineData(0, 0, "Joystick/BotonJoystick0")]

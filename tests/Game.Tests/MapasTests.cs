@@ -84,7 +84,7 @@ public class MapasTests : GameTest
 
     [Theory]
     [InlineData(1, false, new int[0])]
-    [InlineData(20, false, new int[0])]
+    [InlineData(20, false, new[] { 24 })]
     [InlineData(300, false, new[] { 1 })]
     [InlineData(300, true, new[] { 1 })]
     public void EnteringAZoneBeyondTheFirstGivesBackTheLostKeyItem(int mapa, bool tenia, int[] objetos)

@@ -58,16 +58,29 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void MarketShowsTheItemsOfTheCurrentZone()
+    public void MarketShowsTheItemsOfTheCurrentZoneAndEmptiesTheSlotsPastThem()
     {
         StartGame();
+        Pulsar("IrAlMercado");
+        Assert.Equal("Market " + IdiomaManager.GetText("ZONA30"), Text("Mercado/Titulo"));
+        Assert.Equal(IdiomaManager.GetText("OBJECT_TITLE_4"), Text("Mercado/Objeto3/Nombre"));
+
         Mapas.RecargarSiEsZonanueva(300);
         Pulsar("IrAlMercado");
-
         Assert.Equal("Mercado", JuegoManager.Pantalla);
         Assert.True(JuegoManager.Move);
         Assert.Equal("Market " + IdiomaManager.GetText("ZONA2"), Text("Mercado/Titulo"));
         Assert.Equal(IdiomaManager.GetText("OBJECT_TITLE_3"), Text("Mercado/Objeto2/Nombre"));
+        Assert.Equal(("", null), (Text("Mercado/Objeto3/Nombre"), GameObject.Find("Mercado/Objeto3").renderer.material.mainTexture));
+    }
+
+    [Fact]
+    public void AfterARestartTheMarketOpensOnTheZoneOfTheSavedMap()
+    {
+        PlayerPrefs.SetInt("Terapets2MapaActual", 1100);
+        StartGame();
+        Pulsar("IrAlMercado");
+        Assert.Equal("Market " + IdiomaManager.GetText("ZONA10"), Text("Mercado/Titulo"));
     }
 
     static GameObject Boton(string nombre)

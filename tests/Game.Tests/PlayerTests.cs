@@ -54,17 +54,15 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void PetsManagerGivesPetsFromTheDataAndCountsFilledSlots()
+    public void PetsManagerGivesPetsFromTheDataAndCountsThoseTheStartLoaded()
     {
         StartGame();
         pet llamita = PetsManager.DameMascota(1), fantasmin = PetsManager.DameMascota(6);
         Assert.Equal((1, "Llamita", 2, 0), (llamita.id_pet, llamita.Name, llamita.type1, llamita.type2));
         Assert.Equal((6, "Fantasmin", 17, 12), (fantasmin.id_pet, fantasmin.Name, fantasmin.type1, fantasmin.type2));
 
-        Assert.Equal(0, PetsManager.getNumberPets());
-        PetsManager.Pets[1] = llamita;
-        PetsManager.Pets[6] = fantasmin;
-        Assert.Equal(2, PetsManager.getNumberPets());
+        Assert.Equal(6, PetsManager.getNumberPets());
+        Assert.Equal("Fantasmin", PetsManager.Pets[6].Name);
 
         Assert.Equal(("AT_ESP", "---", "DF", "---", "ENEMY", "---"),
             (PetsManager.What_Name(5), PetsManager.What_Name(7), PetsManager.What_Name_String("3"), PetsManager.What_Name_String(" 3"), PetsManager.Who_Name(2), PetsManager.Who_Name(0)));
