@@ -81,8 +81,11 @@ static class Program
         return assemblies.Select(a => a.GetTypes().FirstOrDefault(t => t.Name == name)).First(t => t != null);
     }
 
+    /// <summary>The text as that type: an object of the scene at that path, a pet of the table with that id, or the value written.</summary>
     static object Value(string text, Type to)
     {
+        if (to == typeof(GameObject)) return GameObject.Find(text);
+        if (to == typeof(pet)) return PetsManager.DameMascota(int.Parse(text));
         return to.IsEnum ? Enum.Parse(to, text) : Convert.ChangeType(text, to, System.Globalization.CultureInfo.InvariantCulture);
     }
 
