@@ -1091,7 +1091,7 @@ public class EnglishTexts : MonoBehaviour
 		ArrayManagerEn["OBJECT_DESCRIPTION_89"] = "";
 		
 		// Stored exactly as written. These values are what the table returns for these numbers.
-		ArrayManagerEn["OBJECT_DESCRIPTION_90"] = "Reductor Ataque";
+		ArrayManagerEn["OBJECT_DESCRIPTION_90"] = "Reductor Ataque 10";
 		ArrayManagerEn["OBJECT_DESCRIPTION_91"] = "Reductor Ataque 20";
 		ArrayManagerEn["OBJECT_DESCRIPTION_92"] = "Reductor Ataque 30";
 		ArrayManagerEn["OBJECT_DESCRIPTION_93"] = "Reductor Ataque 40";
@@ -1153,13 +1153,12 @@ public class EnglishTexts : MonoBehaviour
 		ArrayManagerEn["OBJECT_DESCRIPTION_148"] = "Quemar - 40%";
 		ArrayManagerEn["OBJECT_DESCRIPTION_149"] = "Quemar - 50%";
 		
-		// The text for 150–154 repeats the text for 145–149 in reverse order. The keys are
-		// separate, so each number still has its own entry.
-		ArrayManagerEn["OBJECT_DESCRIPTION_150"] = "Quemar - 50%";
-		ArrayManagerEn["OBJECT_DESCRIPTION_151"] = "Quemar - 40%";
-		ArrayManagerEn["OBJECT_DESCRIPTION_152"] = "Quemar - 30%";
-		ArrayManagerEn["OBJECT_DESCRIPTION_153"] = "Quemar - 20%";
-		ArrayManagerEn["OBJECT_DESCRIPTION_154"] = "Quemar - 10%";
+		// 150–154 lower paralysis, in the reverse order of the burn block above.
+		ArrayManagerEn["OBJECT_DESCRIPTION_150"] = "Paralizar - 50%";
+		ArrayManagerEn["OBJECT_DESCRIPTION_151"] = "Paralizar - 40%";
+		ArrayManagerEn["OBJECT_DESCRIPTION_152"] = "Paralizar - 30%";
+		ArrayManagerEn["OBJECT_DESCRIPTION_153"] = "Paralizar - 20%";
+		ArrayManagerEn["OBJECT_DESCRIPTION_154"] = "Paralizar - 10%";
 		ArrayManagerEn["OBJECT_DESCRIPTION_155"] = "Envenenar - 10%";
 		ArrayManagerEn["OBJECT_DESCRIPTION_156"] = "Envenenar - 20%";
 		ArrayManagerEn["OBJECT_DESCRIPTION_157"] = "Envenenar - 30%";
@@ -1684,8 +1683,8 @@ public class EnglishTexts : MonoBehaviour
 		ArrayManagerEn["ZONA33"] = "Ice City Subterrain";
 		
 		ArrayManagerEn["PublicarNuevaZona"] = "Do you want to share this new Zone on your Wall??";
-		ArrayManagerEn["PublicarTituloNuevoZona"] = "He descubierto Zona #ZONA#";
-		ArrayManagerEn["PublicarDescripcionNuevoZona"] = "Acabo de entrar en #ZONA# después de vencer al enemigo final.";
+		ArrayManagerEn["PublicarTituloNuevoZona"] = "I have discovered Zone #ZONA#";
+		ArrayManagerEn["PublicarDescripcionNuevoZona"] = "I have just entered #ZONA# after defeating the final enemy.";
 		
 		ArrayManagerEn["PublicarAccionNuevoEvolucion"] = "Evolve to #TERAPET#";
 		ArrayManagerEn["PublicarAccionNuevoAtaque"] = "Learn #ATAQUE#";

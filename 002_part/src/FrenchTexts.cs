@@ -1442,9 +1442,9 @@ ArrayManagerFr["OBJECT_DESCRIPTION_87"]="";
 ArrayManagerFr["OBJECT_DESCRIPTION_88"]="";
 ArrayManagerFr["OBJECT_DESCRIPTION_89"]="";
 // Descriptions 90 to 300 are short labels. Each block follows a fixed step of values. Some blocks
-// run downward, such as 130 to 134 for Envenenar, and 145 to 154 repeats the same Quemar values
-// twice, once in each direction.
-ArrayManagerFr["OBJECT_DESCRIPTION_90"]="Reductor Ataque";
+// run downward, such as 130 to 134 for Envenenar; 145 to 149 (Quemar) and 150 to 154 (Paralizar)
+// run one in each direction.
+ArrayManagerFr["OBJECT_DESCRIPTION_90"]="Reductor Ataque 10";
 ArrayManagerFr["OBJECT_DESCRIPTION_91"]="Reductor Ataque 20";
 ArrayManagerFr["OBJECT_DESCRIPTION_92"]="Reductor Ataque 30";
 ArrayManagerFr["OBJECT_DESCRIPTION_93"]="Reductor Ataque 40";
@@ -1504,11 +1504,11 @@ ArrayManagerFr["OBJECT_DESCRIPTION_146"]="Quemar - 20%";
 ArrayManagerFr["OBJECT_DESCRIPTION_147"]="Quemar - 30%";
 ArrayManagerFr["OBJECT_DESCRIPTION_148"]="Quemar - 40%";
 ArrayManagerFr["OBJECT_DESCRIPTION_149"]="Quemar - 50%";
-ArrayManagerFr["OBJECT_DESCRIPTION_150"]="Quemar - 50%";
-ArrayManagerFr["OBJECT_DESCRIPTION_151"]="Quemar - 40%";
-ArrayManagerFr["OBJECT_DESCRIPTION_152"]="Quemar - 30%";
-ArrayManagerFr["OBJECT_DESCRIPTION_153"]="Quemar - 20%";
-ArrayManagerFr["OBJECT_DESCRIPTION_154"]="Quemar - 10%";
+ArrayManagerFr["OBJECT_DESCRIPTION_150"]="Paralizar - 50%";
+ArrayManagerFr["OBJECT_DESCRIPTION_151"]="Paralizar - 40%";
+ArrayManagerFr["OBJECT_DESCRIPTION_152"]="Paralizar - 30%";
+ArrayManagerFr["OBJECT_DESCRIPTION_153"]="Paralizar - 20%";
+ArrayManagerFr["OBJECT_DESCRIPTION_154"]="Paralizar - 10%";
 ArrayManagerFr["OBJECT_DESCRIPTION_155"]="Envenenar - 10%";
 ArrayManagerFr["OBJECT_DESCRIPTION_156"]="Envenenar - 20%";
 ArrayManagerFr["OBJECT_DESCRIPTION_157"]="Envenenar - 30%";

@@ -227,31 +227,38 @@ public class IdiomaManager : MonoBehaviour
         
         Longitud = CortaL.Length;
         
-        // One break point per full MaxCaracteres block: a 45-character text with width 20 gives
-        // two, aimed at 20 and 40. A width of zero throws on this division.
+        // At least one break point per full MaxCaracteres block. A width of zero throws on this
+        // division.
         Linsert = Longitud /MaxCaracteres;
         
         Rastrea = 0;
         
+        // Each break is aimed MaxCaracteres past the start of its line, the character after the
+        // break before, so a line that broke early does not make the next one longer.
+        int Inicio = 0;
         for(int i=1;i<=Linsert;i++){
-            Rastrea = MaxCaracteres*i;
-            if(MaxCaracteres*i<Longitud)
-                if(CortaL[MaxCaracteres*i].ToString()==" ")
-                CortaL = CortaL.Insert(MaxCaracteres * i, "\n");
+            Rastrea = Inicio + MaxCaracteres;
+            if(Rastrea<CortaL.Length)
+                if(CortaL[Rastrea].ToString()==" ")
+                CortaL = CortaL.Insert(Rastrea, "\n");
             else
             {
-                // Steps back to the nearest space before the target and breaks the line there.
-                while (Rastrea>0 && CortaL[Rastrea].ToString() != " ")
+                // Steps back to the nearest space in the line and breaks the line there.
+                while (Rastrea>Inicio && CortaL[Rastrea].ToString() != " ")
                     Rastrea--;
 
-                if(Rastrea!=0)
+                if(Rastrea!=Inicio)
                     CortaL=CortaL.Insert(Rastrea,"\n");
 
                 // No earlier space was found, so the break goes at the target position, inside a
                 // word.
-                if(Rastrea<=0)
-                    CortaL = CortaL.Insert(MaxCaracteres*i, "\n");
+                if(Rastrea<=Inicio)
+                    CortaL = CortaL.Insert(Rastrea = Inicio + MaxCaracteres, "\n");
             }
+            Inicio = Rastrea + 1;
+            // A line that broke early leaves more text for the lines after it.
+            if(i==Linsert && Inicio + MaxCaracteres<CortaL.Length)
+                Linsert++;
         }
         
         return CortaL;
@@ -269,22 +276,26 @@ public class IdiomaManager : MonoBehaviour
         
         // Uses the same wrapping rules as GetTextMulti, but on a caller's string instead of a
         // table entry.
+        int Inicio = 0;
         for(int i=1;i<=Linsert;i++){
-            Rastrea = MaxCaracteres*i;
-            if(MaxCaracteres*i<Longitud)
-                if(CortaL[MaxCaracteres*i].ToString()==" ")
-                CortaL = CortaL.Insert(MaxCaracteres * i, "\n");
+            Rastrea = Inicio + MaxCaracteres;
+            if(Rastrea<CortaL.Length)
+                if(CortaL[Rastrea].ToString()==" ")
+                CortaL = CortaL.Insert(Rastrea, "\n");
             else
             {
-                while (Rastrea>0 && CortaL[Rastrea].ToString() != " ")
+                while (Rastrea>Inicio && CortaL[Rastrea].ToString() != " ")
                     Rastrea--;
 
-                if(Rastrea!=0)
+                if(Rastrea!=Inicio)
                     CortaL=CortaL.Insert(Rastrea,"\n");
 
-                if(Rastrea<=0)
-                    CortaL = CortaL.Insert(MaxCaracteres*i, "\n");
+                if(Rastrea<=Inicio)
+                    CortaL = CortaL.Insert(Rastrea = Inicio + MaxCaracteres, "\n");
             }
+            Inicio = Rastrea + 1;
+            if(i==Linsert && Inicio + MaxCaracteres<CortaL.Length)
+                Linsert++;
         }
         
         return CortaL;

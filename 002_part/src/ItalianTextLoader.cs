@@ -1278,7 +1278,7 @@ public partial class ItalianTextLoader : MonoBehaviour
 	 ArrayManagerIt["OBJECT_DESCRIPTION_89"] = "";
 	 // From this point to id 300 the descriptions are short modifier labels. The numbers in each
 	 // text are the item's strength in the stated units.
-	 ArrayManagerIt["OBJECT_DESCRIPTION_90"] =  "Reductor Ataque";
+	 ArrayManagerIt["OBJECT_DESCRIPTION_90"] =  "Reductor Ataque 10";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_91"] = "Reductor Ataque 20";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_92"] = "Reductor Ataque 30";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_93"] = "Reductor Ataque 40";
@@ -1338,13 +1338,12 @@ public partial class ItalianTextLoader : MonoBehaviour
 	 ArrayManagerIt["OBJECT_DESCRIPTION_147"] = "Quemar - 30%";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_148"] = "Quemar - 40%";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_149"] = "Quemar - 50%";
-	 // Ids 150 to 154 repeat the values of 149 down to 145, but since they are separate keys the
-	 // repetition changes no other entry.
-	 ArrayManagerIt["OBJECT_DESCRIPTION_150"] = "Quemar - 50%";
-	 ArrayManagerIt["OBJECT_DESCRIPTION_151"] = "Quemar - 40%";
-	 ArrayManagerIt["OBJECT_DESCRIPTION_152"] = "Quemar - 30%";
-	 ArrayManagerIt["OBJECT_DESCRIPTION_153"] = "Quemar - 20%";
-	 ArrayManagerIt["OBJECT_DESCRIPTION_154"] = "Quemar - 10%";
+	 // Ids 150 to 154 lower paralysis, from 50 down to 10.
+	 ArrayManagerIt["OBJECT_DESCRIPTION_150"] = "Paralizar - 50%";
+	 ArrayManagerIt["OBJECT_DESCRIPTION_151"] = "Paralizar - 40%";
+	 ArrayManagerIt["OBJECT_DESCRIPTION_152"] = "Paralizar - 30%";
+	 ArrayManagerIt["OBJECT_DESCRIPTION_153"] = "Paralizar - 20%";
+	 ArrayManagerIt["OBJECT_DESCRIPTION_154"] = "Paralizar - 10%";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_155"] = "Envenenar - 10%";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_156"] = "Envenenar - 20%";
 	 ArrayManagerIt["OBJECT_DESCRIPTION_157"] = "Envenenar - 30%";

@@ -1075,7 +1075,7 @@ public class SpanishStrings : MonoBehaviour
 		ArrayManagerEs["OBJECT_DESCRIPTION_87"] = "";
 		ArrayManagerEs["OBJECT_DESCRIPTION_88"] = "";
 		ArrayManagerEs["OBJECT_DESCRIPTION_89"] = "";
-		ArrayManagerEs["OBJECT_DESCRIPTION_90"] = "Reductor Ataque";
+		ArrayManagerEs["OBJECT_DESCRIPTION_90"] = "Reductor Ataque 10";
 		ArrayManagerEs["OBJECT_DESCRIPTION_91"] = "Reductor Ataque 20";
 		ArrayManagerEs["OBJECT_DESCRIPTION_92"] = "Reductor Ataque 30";
 		ArrayManagerEs["OBJECT_DESCRIPTION_93"] = "Reductor Ataque 40";
@@ -1135,11 +1135,11 @@ public class SpanishStrings : MonoBehaviour
 		ArrayManagerEs["OBJECT_DESCRIPTION_147"] = "Quemar - 30%";
 		ArrayManagerEs["OBJECT_DESCRIPTION_148"] = "Quemar - 40%";
 		ArrayManagerEs["OBJECT_DESCRIPTION_149"] = "Quemar - 50%";
-		ArrayManagerEs["OBJECT_DESCRIPTION_150"] = "Quemar - 50%";
-		ArrayManagerEs["OBJECT_DESCRIPTION_151"] = "Quemar - 40%";
-		ArrayManagerEs["OBJECT_DESCRIPTION_152"] = "Quemar - 30%";
-		ArrayManagerEs["OBJECT_DESCRIPTION_153"] = "Quemar - 20%";
-		ArrayManagerEs["OBJECT_DESCRIPTION_154"] = "Quemar - 10%";
+		ArrayManagerEs["OBJECT_DESCRIPTION_150"] = "Paralizar - 50%";
+		ArrayManagerEs["OBJECT_DESCRIPTION_151"] = "Paralizar - 40%";
+		ArrayManagerEs["OBJECT_DESCRIPTION_152"] = "Paralizar - 30%";
+		ArrayManagerEs["OBJECT_DESCRIPTION_153"] = "Paralizar - 20%";
+		ArrayManagerEs["OBJECT_DESCRIPTION_154"] = "Paralizar - 10%";
 		ArrayManagerEs["OBJECT_DESCRIPTION_155"] = "Envenenar - 10%";
 		ArrayManagerEs["OBJECT_DESCRIPTION_156"] = "Envenenar - 20%";
 		ArrayManagerEs["OBJECT_DESCRIPTION_157"] = "Envenenar - 30%";

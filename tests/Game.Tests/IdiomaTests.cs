@@ -16,6 +16,7 @@ public class IdiomaTests : GameTest
         string seguro = Text("Seguro");
         Assert.Contains("\n", seguro);
         Assert.Equal(((string)FrenchTexts.ArrayManagerFr["Seguro"]).Length, seguro.Replace("\n", "").Length);
+        Assert.All(seguro.Split('\n'), linea => Assert.InRange(linea.Length, 1, 20));
 
         Application.systemLanguage = SystemLanguage.German;
         Object.DestroyImmediate(GameObject.Find("JuegoManager"));
@@ -52,5 +53,6 @@ public class IdiomaTests : GameTest
         Assert.Equal("abcd\n ef", IdiomaManager.GetTextMultiConString("abcd ef", 4));
         Assert.Equal("abc\n def", IdiomaManager.GetTextMultiConString("abc def", 4));
         Assert.Equal("abcd\nefg", IdiomaManager.GetTextMultiConString("abcdefg", 4));
+        Assert.Equal("ab\n cd\n ef\n gh", IdiomaManager.GetTextMultiConString("ab cd ef gh", 4));
     }
 }
