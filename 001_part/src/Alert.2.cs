@@ -122,9 +122,9 @@ public partial class Alert : MonoBehaviour
                 }
 
                 Pet.transform.Find("FondoCara").renderer.material.color = new Color(1, 1, 1, 1);
-                // This sets the portrait to white again, overriding the grey set above for a
-                // fainted pet, so on this screen every portrait ends up at full colour.
-                Pet.transform.Find("PetBatalla").renderer.material.color = new Color(1, 1, 1, 1);
+                // A fainted pet keeps the dark grey set above.
+                if (UsersManager.Player.Pets[i].PS >= 1)
+                    Pet.transform.Find("PetBatalla").renderer.material.color = new Color(1, 1, 1, 1);
                 Pet.transform.Find("CirculoNivelBatalla").renderer.material.color = new Color(1, 1, 1, 1);
                 Pet.transform.Find("CirculoObjetoBatalla").renderer.material.color = new Color(1, 1, 1, 1);
                 // The level text is fully opaque here, while the empty-slot branch gives it alpha

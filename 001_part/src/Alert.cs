@@ -165,9 +165,6 @@ public partial class Alert : MonoBehaviour
                 AlertCobatesPartido.transform.Find("Player2Explore").transform.localPosition = posicionIzquierdaExplorar;
 
                 var Pet2 = AlertCobatesPartido.transform.Find("Player2Fight/Pet" + (i + 1));
-                // Player2 is reset on every slot, so after the loop it is 0 or 1 depending only on
-                // the sixth opponent slot, not on how many opponent pets exist.
-                Player2 = 0;
                 if (BattleManager.Player2.Pets[i].id_pet != 0)
                 {
                     Player2 += 1;
@@ -201,11 +198,9 @@ public partial class Alert : MonoBehaviour
                         // For example, 40 wins gives 30 to 49, because the upper bound is
                         // exclusive. With 0 or 1 wins the shift is 0.
                         int VictoriasEnemigo = (UsersManager.Player.victorias) + UnityEngine.Random.Range((int)(Mathf.Round(UsersManager.Player.victorias * 0.25f) * -1f), (int)Mathf.Round(UsersManager.Player.victorias * 0.25f));
-                        // Random.Range(int, int) excludes its maximum and returns the minimum when
-                        // max <= min. Here the minimum is VictoriasEnemigo and the maximum is a
-                        // quarter of it, so the result is always VictoriasEnemigo and the total
-                        // becomes twice the wins. For example, 40 wins gives 40/80.
-                        int VictoriasTotalesEnemigo = VictoriasEnemigo + UnityEngine.Random.Range(VictoriasEnemigo, (int)Mathf.Round(VictoriasEnemigo * 0.25f));
+                        // The rival's losses run from a quarter of its wins up to its wins (the
+                        // maximum excluded): 40 wins gives a total of 50 to 79.
+                        int VictoriasTotalesEnemigo = VictoriasEnemigo + UnityEngine.Random.Range((int)Mathf.Round(VictoriasEnemigo * 0.25f), VictoriasEnemigo);
                         AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = VictoriasEnemigo + "/" + VictoriasTotalesEnemigo;
                         AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(6, 50);
                         AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(5, 500000);
@@ -319,7 +314,7 @@ public partial class Alert : MonoBehaviour
         else
         {
             // The final "ActivarPulsado" is queued after (Player1 + Player2) * 4. For example, 4
-            // player pets and a filled sixth opponent slot give a delay of 20.
+            // player pets and 3 opponent pets give a delay of 28.
             WaitAnimation(AlertCobatesPartido.transform.Find("Player1/Pet1").gameObject, (Player1 + Player2) * 4);
             AlertCobatesPartido.transform.Find("Player1/Pet1").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
 

@@ -69,6 +69,8 @@ public class CapturarPantalla : MonoBehaviour {
 		byte[] bytes = texture.EncodeToPNG();
 		
 		JuegoManager.PublicarCapturaPantalla = bytes;
+		// The previous photo's texture is released before this one takes its place.
+		Destroy(JuegoManager.TexturaCapturaPantalla);
 		JuegoManager.TexturaCapturaPantalla = texture;
 		
 		// Only incremented here and never read in this class.

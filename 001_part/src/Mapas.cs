@@ -55,13 +55,13 @@ public class Mapas : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Gives back one key item depending on how far the zone is, compared by the Needed value of
-	/// reference zones 1, 33, 32 and 28.
+	/// Gives back the key items lost on the way to the zone: one for each of reference zones 1,
+	/// 33, 32 and 28 whose Needed value the zone's is past.
 	/// </summary>
 	public static void ComprovamosSiHemosPerdidoAlgo(int zona)
 	{
-			// The branches are an else-if chain, so only the first comparison that holds adds an
-			// item; their order decides which one.
+			// Each comparison that holds gives back its item, so a zone past several reference
+			// zones gives back every key item lost on the way.
 			if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(1).Needed)
 			{
 				if(!UsersManager.Player.TieneObjeto(1))
@@ -69,21 +69,21 @@ public class Mapas : MonoBehaviour
 						UsersManager.Player.AddObject(1);
 				}
 			}
-			else if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(33).Needed)
+			if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(33).Needed)
 			{
 				if(!UsersManager.Player.TieneObjeto(24))
 				{
 						UsersManager.Player.AddObject(24);
 				}
 			}
-			else if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(32).Needed)
+			if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(32).Needed)
 			{
 				if(!UsersManager.Player.TieneObjeto(302))
 				{
 						UsersManager.Player.AddObject(302);
 				}
 			}
-			else if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(28).Needed)
+			if(ZonesManager.getZonaWithID(zona).Needed>ZonesManager.getZonaWithID(28).Needed)
 			{
 				if(!UsersManager.Player.TieneObjeto(25))
 				{

@@ -30,7 +30,9 @@ public class VolverMenu : MonoBehaviour
         }
         else if (transform.name == "IrAlTienda2")
         {
+			if(CanPush) {
             JuegoManager.Pantalla = "Batalla";
+			}
         }
         else if (transform.name == "IrAlMultijugador")
         {

@@ -84,10 +84,10 @@ public class MapasTests : GameTest
 
     [Theory]
     [InlineData(1, false, new int[0])]
-    [InlineData(20, false, new[] { 24 })]
-    [InlineData(300, false, new[] { 1 })]
-    [InlineData(300, true, new[] { 1 })]
-    public void EnteringAZoneBeyondTheFirstGivesBackTheLostKeyItem(int mapa, bool tenia, int[] objetos)
+    [InlineData(20, false, new[] { 24, 302, 25 })]
+    [InlineData(300, false, new[] { 1, 24, 302, 25 })]
+    [InlineData(300, true, new[] { 1, 24, 302, 25 })]
+    public void EnteringAZoneBeyondTheFirstGivesBackTheLostKeyItems(int mapa, bool tenia, int[] objetos)
     {
         if (tenia) UsersManager.Player.AddObject(1);
         Mapas.RecargarSiEsZonanueva(mapa);

@@ -36,6 +36,9 @@ public class MenuTests : GameTest
         Alert.RellenarAlertAfterBatallaLose(false);
         Assert.False(VolverMenu.CanPush);
         Pulsar("IrAlTienda2");
+        Assert.Equal("Menu", JuegoManager.Pantalla);
+        Frames(10);
+        Pulsar("IrAlTienda2");
         Assert.Equal("Batalla", JuegoManager.Pantalla);
     }
 
