@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BotonCHica : MonoBehaviour {
+public class BotonChica : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BotonCHico : MonoBehaviour {
+public class BotonChico : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {

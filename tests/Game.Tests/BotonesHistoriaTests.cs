@@ -13,7 +13,7 @@ public class BotonesHistoriaTests : GameTest
         GameObject.Find("FlechaChico");
         GameObject.Find("FlechaChica");
         GameObject boton = GameObject.Find("Historia1/Fondo/" + tipo);
-        if (tipo == "Chica") boton.GetComponent<BotonCHica>(); else boton.GetComponent<BotonCHico>();
+        if (tipo == "Chica") boton.GetComponent<BotonChica>(); else boton.GetComponent<BotonChico>();
 
         boton.SendMessage("OnMouseDown");
         Scene.Frame();
