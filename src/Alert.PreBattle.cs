@@ -18,16 +18,16 @@ public partial class Alert : MonoBehaviour
         Vector3 posicionDerechaExplorar = new Vector3(2.768204f, 11.99057f, -0.2305708f);
         Vector3 posicionIzquierdaExplorar = new Vector3(16.768204f, 1.988914f, -0.2305708f);
 
-        Debug.Log("RellenarAlertCombatesPartidoNuevo" + AlertCobatesPartido + " ENEMIGO" + Enemigo);
+        Debug.Log("RellenarAlertCombatesPartidoNuevo" + AlertCombatesPartido + " ENEMIGO" + Enemigo);
         DefineEnemigo("Nuevo");
 
         // Removes the characters spawned by an earlier call. They are found only by the names
         // "Borrarme" and "Borrarme2" given below, so those names must stay in sync.
-        if (AlertCobatesPartido.transform.Find("Borrarme") != null)
-            GameObject.Destroy(AlertCobatesPartido.transform.Find("Borrarme").gameObject);
-        if (AlertCobatesPartido.transform.Find("Player2Fight/Personaje2/Borrarme2") != null)
-            GameObject.Destroy(AlertCobatesPartido.transform.Find("Player2Fight/Personaje2/Borrarme2").gameObject);
-        Vector3 posicion = AlertCobatesPartido.transform.Find("Player1/Personaje1").position;
+        if (AlertCombatesPartido.transform.Find("Borrarme") != null)
+            GameObject.Destroy(AlertCombatesPartido.transform.Find("Borrarme").gameObject);
+        if (AlertCombatesPartido.transform.Find("Player2Fight/Personaje2/Borrarme2") != null)
+            GameObject.Destroy(AlertCombatesPartido.transform.Find("Player2Fight/Personaje2/Borrarme2").gameObject);
+        Vector3 posicion = AlertCombatesPartido.transform.Find("Player1/Personaje1").position;
 
         // Spawns the player's character. Each body part's idle animation is stopped so it appears
         // as a still portrait at a fifth of its size.
@@ -45,7 +45,7 @@ public partial class Alert : MonoBehaviour
         personaje.transform.Find("Pupilas").animation.Stop();
         personaje.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
         personaje.transform.name = "Borrarme";
-        personaje.transform.parent = AlertCobatesPartido.transform;
+        personaje.transform.parent = AlertCombatesPartido.transform;
 
         if (Objeto2 != null)
         {
@@ -53,16 +53,16 @@ public partial class Alert : MonoBehaviour
             // Keeps the first three characters of the enemy's texture name and appends "2". Any
             // name shorter than three characters throws here.
             string ImagenObjeto2 = NomObjeto2.Substring(0, 1) + NomObjeto2.Substring(1, 1) + NomObjeto2.Substring(2, 1) + "2";
-            AlertCobatesPartido.transform.Find("Player2Fight/Personaje2").renderer.material.mainTexture = (Texture2D)Resources.Load("Texturas/Malos/" + Enemigo + "/" + ImagenObjeto2);
+            AlertCombatesPartido.transform.Find("Player2Fight/Personaje2").renderer.material.mainTexture = (Texture2D)Resources.Load("Texturas/Malos/" + Enemigo + "/" + ImagenObjeto2);
         }
         else if (BattleManager.tipozona == "multiplayer")
         {
             Debug.Log("***ESTAMOS DENTRO DE MULTI");
             // The single-image portrait is swapped for the "trns" texture, because the online
             // opponent's full character is built and parented under it instead.
-            AlertCobatesPartido.transform.Find("Player2Fight/Personaje2").renderer.material.mainTexture = (Texture2D)Resources.Load("trns");
+            AlertCombatesPartido.transform.Find("Player2Fight/Personaje2").renderer.material.mainTexture = (Texture2D)Resources.Load("trns");
 
-            Vector3 posicionMulti = AlertCobatesPartido.transform.Find("Player2Fight/Personaje2").position;
+            Vector3 posicionMulti = AlertCombatesPartido.transform.Find("Player2Fight/Personaje2").position;
             GameObject personaje2 = CrearPersonaje.CargarPersonajeConCadena(posicionMulti, BattleManager.Player2.CadenaPersonaje);
             Debug.Log("***CrearPersonaje " + BattleManager.Player2.CadenaPersonaje);
             personaje2.transform.Find("Cara").animation.Stop();
@@ -78,15 +78,15 @@ public partial class Alert : MonoBehaviour
             personaje2.transform.Find("Pupilas").animation.Stop();
             personaje2.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
             personaje2.transform.name = "Borrarme2";
-            personaje2.transform.parent = AlertCobatesPartido.transform.Find("Player2Fight/Personaje2").transform;
+            personaje2.transform.parent = AlertCombatesPartido.transform.Find("Player2Fight/Personaje2").transform;
         }
 
 
-        AlertCobatesPartido.transform.Find("Player1/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = UsersManager.Player.victorias + "/" + UsersManager.Player.combates;
-        AlertCobatesPartido.transform.Find("Player1/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + UsersManager.Player.getnumberDistincPets();
-        AlertCobatesPartido.transform.Find("Player1/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + UsersManager.Player.dinero;
-        AlertCobatesPartido.transform.Find("Player1/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
-        AlertCobatesPartido.transform.Find("Player1/NombreUsuario").GetComponent<TextMesh>().text = GameCenterBinding.playerAlias();
+        AlertCombatesPartido.transform.Find("Player1/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = UsersManager.Player.victorias + "/" + UsersManager.Player.combates;
+        AlertCombatesPartido.transform.Find("Player1/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + UsersManager.Player.getnumberDistincPets();
+        AlertCombatesPartido.transform.Find("Player1/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + UsersManager.Player.dinero;
+        AlertCombatesPartido.transform.Find("Player1/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
+        AlertCombatesPartido.transform.Find("Player1/NombreUsuario").GetComponent<TextMesh>().text = GameCenterBinding.playerAlias();
         int auxnum2 = 0;
         // Counts filled player slots before the main loop, because the right-hand delays need the
         // full count while the loop is still on its first slot.
@@ -105,7 +105,7 @@ public partial class Alert : MonoBehaviour
             if (UsersManager.Player.Pets[i].id_pet != 0)
             {
                 Player1 += 1;
-                var Pet1 = AlertCobatesPartido.transform.Find("Player1/Pet" + (i + 1));
+                var Pet1 = AlertCombatesPartido.transform.Find("Player1/Pet" + (i + 1));
                 //Barras de pet 1
                 Vector3 escalaBarraAzul = Pet1.transform.Find("BarrasNegras/PadreAzul").transform.localScale;
                 Vector3 escalaBarraVerde = Pet1.transform.Find("BarrasNegras/PadreVerde").transform.localScale;
@@ -143,7 +143,7 @@ public partial class Alert : MonoBehaviour
             }
             else
             {
-                var Pet1 = AlertCobatesPartido.transform.Find("Player1/Pet" + (i + 1));
+                var Pet1 = AlertCombatesPartido.transform.Find("Player1/Pet" + (i + 1));
                 Pet1.transform.Find("PetBatalla").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/empty");
                 Pet1.transform.Find("NivelPet").GetComponent<TextMesh>().text = "";
                 //Barras de pet 1
@@ -161,10 +161,10 @@ public partial class Alert : MonoBehaviour
             Debug.Log("BattleManager.tipozona" + BattleManager.tipozona);
             if (BattleManager.tipozona == "fight" || BattleManager.tipozona == "multiplayer")
             {
-                AlertCobatesPartido.transform.Find("Player2Fight").transform.localPosition = posicionCentrado;
-                AlertCobatesPartido.transform.Find("Player2Explore").transform.localPosition = posicionIzquierdaExplorar;
+                AlertCombatesPartido.transform.Find("Player2Fight").transform.localPosition = posicionCentrado;
+                AlertCombatesPartido.transform.Find("Player2Explore").transform.localPosition = posicionIzquierdaExplorar;
 
-                var Pet2 = AlertCobatesPartido.transform.Find("Player2Fight/Pet" + (i + 1));
+                var Pet2 = AlertCombatesPartido.transform.Find("Player2Fight/Pet" + (i + 1));
                 if (BattleManager.Player2.Pets[i].id_pet != 0)
                 {
                     Player2 += 1;
@@ -186,11 +186,11 @@ public partial class Alert : MonoBehaviour
                     {
                         int VictoriasEnemigo = BattleManager.Player2.victorias;
                         int VictoriasTotalesEnemigo = BattleManager.Player2.combates;
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = VictoriasEnemigo + "/" + VictoriasTotalesEnemigo;
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + BattleManager.Player2.NumeroPetsMultiPlayer;
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + BattleManager.Player2.dinero;
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Fichas;
-                        AlertCobatesPartido.transform.Find("Player2Fight/NombreUsuario").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Nombre;
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = VictoriasEnemigo + "/" + VictoriasTotalesEnemigo;
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + BattleManager.Player2.NumeroPetsMultiPlayer;
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + BattleManager.Player2.dinero;
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Fichas;
+                        AlertCombatesPartido.transform.Find("Player2Fight/NombreUsuario").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Nombre;
                     }
                     else
                     {
@@ -201,11 +201,11 @@ public partial class Alert : MonoBehaviour
                         // The rival's losses run from a quarter of its wins up to its wins (the
                         // maximum excluded): 40 wins gives a total of 50 to 79.
                         int VictoriasTotalesEnemigo = VictoriasEnemigo + UnityEngine.Random.Range((int)Mathf.Round(VictoriasEnemigo * 0.25f), VictoriasEnemigo);
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = VictoriasEnemigo + "/" + VictoriasTotalesEnemigo;
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(6, 50);
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(5, 500000);
-                        AlertCobatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(5, 1000);
-                        AlertCobatesPartido.transform.Find("Player2Fight/NombreUsuario").GetComponent<TextMesh>().text = "";
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroVictorias").GetComponent<TextMesh>().text = VictoriasEnemigo + "/" + VictoriasTotalesEnemigo;
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroPets").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(6, 50);
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(5, 500000);
+                        AlertCombatesPartido.transform.Find("Player2Fight/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + UnityEngine.Random.Range(5, 1000);
+                        AlertCombatesPartido.transform.Find("Player2Fight/NombreUsuario").GetComponent<TextMesh>().text = "";
                     }
                     Pet2.transform.Find("PetBatalla").renderer.material.mainTexture = pet.CambiarColor((Texture2D)Resources.Load("Caras/" + BattleManager.Player2.Pets[i].id_pet.ToString()), BattleManager.Player2.Pets[i].ColorCazado, true);
                     Vector3 ScalePetBatalla = Pet2.transform.Find("PetBatalla").transform.localScale;
@@ -215,9 +215,9 @@ public partial class Alert : MonoBehaviour
                     Pet2.transform.Find("NivelPet").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Pets[i].level;
                     // The explore panel is cleared on every filled fight slot so leftovers from a
                     // previous wild encounter do not show.
-                    AlertCobatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture = (Texture2D)Resources.Load("trns");
-                    AlertCobatesPartido.transform.Find("Player2Explore/NivelPet1").GetComponent<TextMesh>().text = "";
-                    AlertCobatesPartido.transform.Find("Player2Explore/TienesPetDescrip").GetComponent<TextMesh>().text = "";
+                    AlertCombatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture = (Texture2D)Resources.Load("trns");
+                    AlertCombatesPartido.transform.Find("Player2Explore/NivelPet1").GetComponent<TextMesh>().text = "";
+                    AlertCombatesPartido.transform.Find("Player2Explore/TienesPetDescrip").GetComponent<TextMesh>().text = "";
 
                     if (BattleManager.Player2.Pets[i].ObjetoPet.Id != 0)
                     {
@@ -267,26 +267,26 @@ public partial class Alert : MonoBehaviour
                 // Explore mode shows one wild creature, taken from Pets[0] on every iteration.
                 // Player2 is fixed at 1, and the fight panel is moved off to the side.
                 Player2 = 1;
-                AlertCobatesPartido.transform.Find("Player2Fight").transform.localPosition = posicionCentradoExplorar;
-                AlertCobatesPartido.transform.Find("Player2Explore").transform.localPosition = posicionDerechaExplorar;
-                AlertCobatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture = (Texture2D)Resources.Load("Pets/" + BattleManager.Player2.Pets[0].id_pet.ToString());
-                AlertCobatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture = pet.CambiarColor((Texture2D)AlertCobatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture, BattleManager.Player2.Pets[0].ColorCazado, false);
-                AlertCobatesPartido.transform.Find("Player2Explore/Tipo1").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + BattleManager.Player2.Pets[0].type1.ToString());
-                AlertCobatesPartido.transform.Find("Player2Explore/Tipo2").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + BattleManager.Player2.Pets[0].type2.ToString());
-                AlertCobatesPartido.transform.Find("Player2Explore/NombrePet1").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Pets[0].Name;
-                AlertCobatesPartido.transform.Find("Player2Explore/NivelPet1").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Pets[0].level;
+                AlertCombatesPartido.transform.Find("Player2Fight").transform.localPosition = posicionCentradoExplorar;
+                AlertCombatesPartido.transform.Find("Player2Explore").transform.localPosition = posicionDerechaExplorar;
+                AlertCombatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture = (Texture2D)Resources.Load("Pets/" + BattleManager.Player2.Pets[0].id_pet.ToString());
+                AlertCombatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture = pet.CambiarColor((Texture2D)AlertCombatesPartido.transform.Find("Player2Explore/PetBatalla1").renderer.material.mainTexture, BattleManager.Player2.Pets[0].ColorCazado, false);
+                AlertCombatesPartido.transform.Find("Player2Explore/Tipo1").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + BattleManager.Player2.Pets[0].type1.ToString());
+                AlertCombatesPartido.transform.Find("Player2Explore/Tipo2").renderer.material.mainTexture = (Texture2D)Resources.Load("Tipos/" + BattleManager.Player2.Pets[0].type2.ToString());
+                AlertCombatesPartido.transform.Find("Player2Explore/NombrePet1").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Pets[0].Name;
+                AlertCombatesPartido.transform.Find("Player2Explore/NivelPet1").GetComponent<TextMesh>().text = "" + BattleManager.Player2.Pets[0].level;
                 // BiblioPets is indexed by the creature id, so it must be at least id_pet + 1
                 // long.
                 if (UsersManager.Player.BiblioPets[BattleManager.Player2.Pets[0].id_pet] == true)
-                    AlertCobatesPartido.transform.Find("Player2Explore/TienesPetDescrip").GetComponent<TextMesh>().text = IdiomaManager.GetText("SiTienePet");
+                    AlertCombatesPartido.transform.Find("Player2Explore/TienesPetDescrip").GetComponent<TextMesh>().text = IdiomaManager.GetText("SiTienePet");
                 else
-                    AlertCobatesPartido.transform.Find("Player2Explore/TienesPetDescrip").GetComponent<TextMesh>().text = IdiomaManager.GetText("NoTienePet");
+                    AlertCombatesPartido.transform.Find("Player2Explore/TienesPetDescrip").GetComponent<TextMesh>().text = IdiomaManager.GetText("NoTienePet");
                 // Explore mode clears each fight slot so that an earlier team never shows behind
                 // the wild creature.
-                AlertCobatesPartido.transform.Find("Player2Fight/Pet" + (i + 1) + "/PetBatalla").renderer.material.mainTexture = (Texture2D)Resources.Load("trns");
-                AlertCobatesPartido.transform.Find("Player2Fight/Pet" + (i + 1) + "/NivelPet").GetComponent<TextMesh>().text = "";
+                AlertCombatesPartido.transform.Find("Player2Fight/Pet" + (i + 1) + "/PetBatalla").renderer.material.mainTexture = (Texture2D)Resources.Load("trns");
+                AlertCombatesPartido.transform.Find("Player2Fight/Pet" + (i + 1) + "/NivelPet").GetComponent<TextMesh>().text = "";
             }
-            var PetIzquierdo = AlertCobatesPartido.transform.Find("Player1/Pet" + (i + 1));
+            var PetIzquierdo = AlertCombatesPartido.transform.Find("Player1/Pet" + (i + 1));
             PetIzquierdo.transform.Find("FondoCara").renderer.material.color = new Color(1, 1, 1, 0);
             PetIzquierdo.transform.Find("PetBatalla").renderer.material.color = new Color(0, 0, 0, 0);
             PetIzquierdo.transform.Find("CirculoNivelBatalla").renderer.material.color = new Color(1f, 1f, 1f, 0);
@@ -302,21 +302,21 @@ public partial class Alert : MonoBehaviour
         {
             // The wild creature enters after all of the player's filled slots, for example after
             // 20 with 4 pets. It then plays "ActivarPulsado" itself.
-            WaitAnimation(AlertCobatesPartido.transform.Find("Player2Explore").gameObject, (auxnum2 + 1) * 4);
-            AlertCobatesPartido.transform.Find("Player2Explore").animation.PlayQueued("Pet2Explore", QueueMode.CompleteOthers);
-            AlertCobatesPartido.transform.Find("Player2Explore").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
+            WaitAnimation(AlertCombatesPartido.transform.Find("Player2Explore").gameObject, (auxnum2 + 1) * 4);
+            AlertCombatesPartido.transform.Find("Player2Explore").animation.PlayQueued("Pet2Explore", QueueMode.CompleteOthers);
+            AlertCombatesPartido.transform.Find("Player2Explore").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
             // A result of -1 means no rarity. In that case the previous rarity texture is left as
             // it was.
             int auxs = Zona.PetZonaRespaldo.DameRareza();
             if (auxs != -1)
-                AlertCobatesPartido.transform.Find("Player2Explore/Rareza").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/Rareza/" + auxs);
+                AlertCombatesPartido.transform.Find("Player2Explore/Rareza").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/Rareza/" + auxs);
         }
         else
         {
             // The final "ActivarPulsado" is queued after (Player1 + Player2) * 4. For example, 4
             // player pets and 3 opponent pets give a delay of 28.
-            WaitAnimation(AlertCobatesPartido.transform.Find("Player1/Pet1").gameObject, (Player1 + Player2) * 4);
-            AlertCobatesPartido.transform.Find("Player1/Pet1").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
+            WaitAnimation(AlertCombatesPartido.transform.Find("Player1/Pet1").gameObject, (Player1 + Player2) * 4);
+            AlertCombatesPartido.transform.Find("Player1/Pet1").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
 
         }
     }

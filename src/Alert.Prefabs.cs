@@ -7,7 +7,7 @@ using UnityEngine;
 public partial class Alert : MonoBehaviour
 {
 	/// <summary>The pre-battle alert being filled.</summary>
-	public static GameObject AlertCobatesPartido;
+	public static GameObject AlertCombatesPartido;
 	/// <summary>
 	/// Input on the new alerts, and on the menu buttons (VolverMenu.CanPush, the same flag): closed while
 	/// a screen fills, opened by its "ActivarPulsado" clip.
@@ -21,7 +21,7 @@ public partial class Alert : MonoBehaviour
 	/// <summary>Makes the pre-battle alert of that kind the one to fill: the object "AlertCombatesPartido&lt;kind&gt;".</summary>
 	public static void DefineEnemigo(string tipo)
 	{
-		AlertCobatesPartido = GameObject.Find("AlertCombatesPartido" + tipo);
+		AlertCombatesPartido = GameObject.Find("AlertCombatesPartido" + tipo);
 	}
 
 	/// <summary>
