@@ -29,44 +29,44 @@ public partial class Alert : MonoBehaviour
         
         // The screen object has to exist in the scene under this exact name; GameObject.Find
         // returns null otherwise and the next line throws.
-        GameObject Alert = GameObject.Find("AlertAfterCombat");
-        Alert.transform.name = "AlertAfterCombat";
+        GameObject AlertAfterCombat = GameObject.Find("AlertAfterCombat");
+        AlertAfterCombat.transform.name = "AlertAfterCombat";
         // Moves the camera onto the screen in x and y only, keeping its depth.
-        Camera.main.transform.position = new Vector3(Alert.transform.position.x, Alert.transform.position.y, Camera.main.transform.position.z);
-        Debug.Log("AlertAfterCombat" + Alert);
+        Camera.main.transform.position = new Vector3(AlertAfterCombat.transform.position.x, AlertAfterCombat.transform.position.y, Camera.main.transform.position.z);
+        Debug.Log("AlertAfterCombat" + AlertAfterCombat);
         // The avatar from an earlier call is tagged "Borrarme"; it is destroyed first so repeated
         // calls keep one avatar. Destroy runs at the end of the frame, so the old one is still a
         // child while the new one is added.
-        if (Alert.transform.Find("Borrarme") != null)
+        if (AlertAfterCombat.transform.Find("Borrarme") != null)
         {
-            Destroy(Alert.transform.Find("Borrarme").gameObject);
+            Destroy(AlertAfterCombat.transform.Find("Borrarme").gameObject);
         }
 
-        Vector3 PosPersonaje = Alert.transform.Find("Player1/Personaje1").position;
+        Vector3 PosPersonaje = AlertAfterCombat.transform.Find("Player1/Personaje1").position;
         // The name must match the lookup above, and the avatar must be parented under the screen,
         // or the next call cannot find and remove it.
-        GameObject GO = CrearPersonaje.CargarMiPersonajeHistoria(PosPersonaje);
-        GO.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
-        GO.transform.name = "Borrarme";
-        GO.transform.parent = Alert.transform;
+        GameObject personaje = CrearPersonaje.CargarMiPersonajeHistoria(PosPersonaje);
+        personaje.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
+        personaje.transform.name = "Borrarme";
+        personaje.transform.parent = AlertAfterCombat.transform;
 
         // Stops every body part's own animation so the avatar stands still on the screen. Each of
         // these children must exist in the created character, or Find returns null and the call
         // throws.
-        GO.transform.Find("Cara").animation.Stop();
-        GO.transform.Find("BrazoD").animation.Stop();
-        GO.transform.Find("BrazoI").animation.Stop();
-        GO.transform.Find("PieD").animation.Stop();
-        GO.transform.Find("PieI").animation.Stop();
-        GO.transform.Find("Pelo").animation.Stop();
-        GO.transform.Find("Pelo1").animation.Stop();
-        GO.transform.Find("Ropa").animation.Stop();
-        GO.transform.Find("Cejas").animation.Stop();
-        GO.transform.Find("Ojos").animation.Stop();
-        GO.transform.Find("Pupilas").animation.Stop();
+        personaje.transform.Find("Cara").animation.Stop();
+        personaje.transform.Find("BrazoD").animation.Stop();
+        personaje.transform.Find("BrazoI").animation.Stop();
+        personaje.transform.Find("PieD").animation.Stop();
+        personaje.transform.Find("PieI").animation.Stop();
+        personaje.transform.Find("Pelo").animation.Stop();
+        personaje.transform.Find("Pelo1").animation.Stop();
+        personaje.transform.Find("Ropa").animation.Stop();
+        personaje.transform.Find("Cejas").animation.Stop();
+        personaje.transform.Find("Ojos").animation.Stop();
+        personaje.transform.Find("Pupilas").animation.Stop();
 
         // Record shown as wins/battles, e.g. 12 wins in 20 battles gives "12/20".
-        Alert.transform.Find("Player1/Ranking").GetComponent<TextMesh>().text = UsersManager.Player.victorias.ToString() + "/" + UsersManager.Player.combates.ToString();
+        AlertAfterCombat.transform.Find("Player1/Ranking").GetComponent<TextMesh>().text = UsersManager.Player.victorias.ToString() + "/" + UsersManager.Player.combates.ToString();
 
         // Always runs over exactly six slots; Pets needs at least six entries and the scene needs
         // Pet1 to Pet6.
@@ -76,7 +76,7 @@ public partial class Alert : MonoBehaviour
             if (UsersManager.Player.Pets[i].id_pet != 0)
             {
 
-                Transform Pet = Alert.transform.Find("Player1/Pet" + (i + 1));
+                Transform Pet = AlertAfterCombat.transform.Find("Player1/Pet" + (i + 1));
                 // Each bar is scaled along x on its parent, so a fraction from 0 to 1 sets how
                 // full the bar is. Only x is changed; y and z keep their scene values.
                 Vector3 ScaleBarraBlue = Pet.transform.Find("BarrasNegras/PadreAzul").transform.localScale;
@@ -138,7 +138,7 @@ public partial class Alert : MonoBehaviour
             }
             else
             {
-                Transform Pet = Alert.transform.Find("Player1/Pet" + (i + 1));
+                Transform Pet = AlertAfterCombat.transform.Find("Player1/Pet" + (i + 1));
                 Pet.transform.Find("PetBatalla").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/empty");
                 Pet.transform.Find("NivelPet").GetComponent<TextMesh>().text = "";
                 Vector3 ScaleBarraBlue = Pet.transform.Find("BarrasNegras/PadreAzul").transform.localScale;
@@ -179,8 +179,8 @@ public partial class Alert : MonoBehaviour
             if (UsersManager.Player.Pets[i].id_pet != 0)
             {
 
-                WaitAnimation(Alert.transform.Find("Player1/Pet" + (i + 1)).gameObject, (i + 2));
-                Alert.transform.Find("Player1/Pet" + (i + 1)).animation.PlayQueued("AnimacionFinal" + (i + 1), QueueMode.CompleteOthers);
+                WaitAnimation(AlertAfterCombat.transform.Find("Player1/Pet" + (i + 1)).gameObject, (i + 2));
+                AlertAfterCombat.transform.Find("Player1/Pet" + (i + 1)).animation.PlayQueued("AnimacionFinal" + (i + 1), QueueMode.CompleteOthers);
                 ContAnims += 1;
             }
 
@@ -189,19 +189,19 @@ public partial class Alert : MonoBehaviour
 
         // The banner waits twice the number of filled slots, e.g. 4 pets means a wait of 8, so it
         // comes after the pets. With no pets it waits 0.
-        WaitAnimation(Alert.transform.Find("PadreYouWin/yOUwIN").gameObject, ContAnims * 2);
+        WaitAnimation(AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").gameObject, ContAnims * 2);
         // CompleteOthers makes "ActivarPulsado" play only after "Youwin" ends, so the banner
         // becomes pressable only when its animation is over.
-        Alert.transform.Find("PadreYouWin/yOUwIN").animation.PlayQueued("Youwin", QueueMode.CompleteOthers);
-        Alert.transform.Find("PadreYouWin/yOUwIN").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
+        AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").animation.PlayQueued("Youwin", QueueMode.CompleteOthers);
+        AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
 
-        Alert.transform.Find("Player1/Pet1").transform.localPosition = Pet1;
-        Alert.transform.Find("Player1/Pet2").transform.localPosition = Pet2;
-        Alert.transform.Find("Player1/Pet3").transform.localPosition = Pet3;
-        Alert.transform.Find("Player1/Pet4").transform.localPosition = Pet4;
-        Alert.transform.Find("Player1/Pet5").transform.localPosition = Pet5;
-        Alert.transform.Find("Player1/Pet6").transform.localPosition = Pet6;
-        Alert.transform.Find("PadreYouWin/yOUwIN").transform.localPosition = PosVictoria;
+        AlertAfterCombat.transform.Find("Player1/Pet1").transform.localPosition = Pet1;
+        AlertAfterCombat.transform.Find("Player1/Pet2").transform.localPosition = Pet2;
+        AlertAfterCombat.transform.Find("Player1/Pet3").transform.localPosition = Pet3;
+        AlertAfterCombat.transform.Find("Player1/Pet4").transform.localPosition = Pet4;
+        AlertAfterCombat.transform.Find("Player1/Pet5").transform.localPosition = Pet5;
+        AlertAfterCombat.transform.Find("Player1/Pet6").transform.localPosition = Pet6;
+        AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").transform.localPosition = PosVictoria;
     }
 
     /// <summary>
@@ -236,22 +236,22 @@ public partial class Alert : MonoBehaviour
         }
 
         Vector3 PosPersonaje = AlertAfterCombatLose.transform.Find("Player1/Personaje1").position;
-        GameObject GO = CrearPersonaje.CargarMiPersonajeHistoria(PosPersonaje);
-        GO.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
-        GO.transform.name = "Borrarme";
-        GO.transform.parent = AlertAfterCombatLose.transform;
+        GameObject personaje = CrearPersonaje.CargarMiPersonajeHistoria(PosPersonaje);
+        personaje.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
+        personaje.transform.name = "Borrarme";
+        personaje.transform.parent = AlertAfterCombatLose.transform;
 
-        GO.transform.Find("Cara").animation.Stop();
-        GO.transform.Find("BrazoD").animation.Stop();
-        GO.transform.Find("BrazoI").animation.Stop();
-        GO.transform.Find("PieD").animation.Stop();
-        GO.transform.Find("PieI").animation.Stop();
-        GO.transform.Find("Pelo").animation.Stop();
-        GO.transform.Find("Pelo1").animation.Stop();
-        GO.transform.Find("Ropa").animation.Stop();
-        GO.transform.Find("Cejas").animation.Stop();
-        GO.transform.Find("Ojos").animation.Stop();
-        GO.transform.Find("Pupilas").animation.Stop();
+        personaje.transform.Find("Cara").animation.Stop();
+        personaje.transform.Find("BrazoD").animation.Stop();
+        personaje.transform.Find("BrazoI").animation.Stop();
+        personaje.transform.Find("PieD").animation.Stop();
+        personaje.transform.Find("PieI").animation.Stop();
+        personaje.transform.Find("Pelo").animation.Stop();
+        personaje.transform.Find("Pelo1").animation.Stop();
+        personaje.transform.Find("Ropa").animation.Stop();
+        personaje.transform.Find("Cejas").animation.Stop();
+        personaje.transform.Find("Ojos").animation.Stop();
+        personaje.transform.Find("Pupilas").animation.Stop();
 
         AlertAfterCombatLose.transform.Find("Player1/Ranking").GetComponent<TextMesh>().text = UsersManager.Player.victorias.ToString() + "/" + UsersManager.Player.combates.ToString();
         AlertAfterCombatLose.transform.Find("BotonCurarAhora/Texto").GetComponent<TextMesh>().text = IdiomaManager.GetText("CuraInmediata");
