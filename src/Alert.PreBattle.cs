@@ -87,14 +87,14 @@ public partial class Alert : MonoBehaviour
         AlertCombatesPartido.transform.Find("Player1/FondoTextos/NumeroMonedas").GetComponent<TextMesh>().text = "" + UsersManager.Player.dinero;
         AlertCombatesPartido.transform.Find("Player1/FondoTextos/NumeroDiamantes").GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
         AlertCombatesPartido.transform.Find("Player1/NombreUsuario").GetComponent<TextMesh>().text = GameCenterBinding.playerAlias();
-        int auxnum2 = 0;
+        int NumPetsPlayer1 = 0;
         // Counts filled player slots before the main loop, because the right-hand delays need the
         // full count while the loop is still on its first slot.
         for (int i = 0; i < 6; i++)
         {
             if (UsersManager.Player.Pets[i].id_pet != 0)
             {
-                auxnum2++;
+                NumPetsPlayer1++;
             }
         }
 
@@ -228,9 +228,9 @@ public partial class Alert : MonoBehaviour
                         Pet2.transform.Find("ObjetoPetBatalla").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/empty");
                     }
                     // Right-hand pets wait until every filled left-hand slot has started. With 4
-                    // player pets (auxnum2 = 4), right slot i = 0 waits 20 and i = 5 waits 40,
+                    // player pets (NumPetsPlayer1 = 4), right slot i = 0 waits 20 and i = 5 waits 40,
                     // while the left slots wait 0, 3, 6, 9 ... by index.
-                    WaitAnimation(Pet2.gameObject, (auxnum2 + 1 + i) * 4);
+                    WaitAnimation(Pet2.gameObject, (NumPetsPlayer1 + 1 + i) * 4);
                     Pet2.animation.PlayQueued("Player1Good", QueueMode.CompleteOthers);
                 }
                 else
@@ -302,14 +302,14 @@ public partial class Alert : MonoBehaviour
         {
             // The wild creature enters after all of the player's filled slots, for example after
             // 20 with 4 pets. It then plays "ActivarPulsado" itself.
-            WaitAnimation(AlertCombatesPartido.transform.Find("Player2Explore").gameObject, (auxnum2 + 1) * 4);
+            WaitAnimation(AlertCombatesPartido.transform.Find("Player2Explore").gameObject, (NumPetsPlayer1 + 1) * 4);
             AlertCombatesPartido.transform.Find("Player2Explore").animation.PlayQueued("Pet2Explore", QueueMode.CompleteOthers);
             AlertCombatesPartido.transform.Find("Player2Explore").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
             // A result of -1 means no rarity. In that case the previous rarity texture is left as
             // it was.
-            int auxs = Zona.PetZonaRespaldo.DameRareza();
-            if (auxs != -1)
-                AlertCombatesPartido.transform.Find("Player2Explore/Rareza").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/Rareza/" + auxs);
+            int rareza = Zona.PetZonaRespaldo.DameRareza();
+            if (rareza != -1)
+                AlertCombatesPartido.transform.Find("Player2Explore/Rareza").renderer.material.mainTexture = (Texture2D)Resources.Load("Batalla/Rareza/" + rareza);
         }
         else
         {
