@@ -86,7 +86,7 @@ public partial class Alert : MonoBehaviour
                 float porcAzul = UsersManager.Player.Pets[i].CalcularPorcentajeExp();
                 // Health fraction, e.g. PS 30 of TOTAL_PS 120 gives 0.25. A TOTAL_PS of 0 makes a
                 // zero or NaN scale.
-                float porcVerde = ((float)UsersManager.Player.Pets[i].PS / (float)UsersManager.Player.Pets[i].TOTAL_PS);
+                float porcVerde = ((float)UsersManager.Player.Pets[i].PS / UsersManager.Player.Pets[i].TOTAL_PS);
                 // Affinity on a 0 to 100 scale, e.g. 75 gives 0.75. Values outside that range
                 // overdraw or invert the bar.
                 float porcLila = (UsersManager.Player.Pets[i].Afinidad / 100.0f);

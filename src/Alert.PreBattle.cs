@@ -113,7 +113,7 @@ public partial class Alert : MonoBehaviour
                 float Azul = UsersManager.Player.Pets[i].CalcularPorcentajeExp();
                 // Health fraction PS/TOTAL_PS scales the green bar, for example 30/120 = 0.25. A
                 // TOTAL_PS of 0 gives a non-finite scale.
-                float Verde = (float)UsersManager.Player.Pets[i].PS / (float)UsersManager.Player.Pets[i].TOTAL_PS;
+                float Verde = (float)UsersManager.Player.Pets[i].PS / UsersManager.Player.Pets[i].TOTAL_PS;
                 // Affinity is read on a 0–100 scale, so 100 fills the lila bar.
                 float Lila = UsersManager.Player.Pets[i].Afinidad / 100f;
                 escalaBarraAzul.x = Azul;
@@ -173,7 +173,7 @@ public partial class Alert : MonoBehaviour
                     Vector3 escalaBarraVerde = Pet2.transform.Find("BarrasNegras/PadreVerde").transform.localScale;
                     Vector3 escalaBarraLila = Pet2.transform.Find("BarrasNegras/PadreLila").transform.localScale;
                     float Azul = BattleManager.Player2.Pets[i].CalcularPorcentajeExp();
-                    float Verde = (float)BattleManager.Player2.Pets[i].PS / (float)BattleManager.Player2.Pets[i].TOTAL_PS;
+                    float Verde = (float)BattleManager.Player2.Pets[i].PS / BattleManager.Player2.Pets[i].TOTAL_PS;
                     float Lila = BattleManager.Player2.Pets[i].Afinidad / 100f;
                     escalaBarraAzul.x = Azul;
                     escalaBarraVerde.x = Verde;

@@ -13,8 +13,7 @@ public class BattleManagerObjectSC : MonoBehaviour
 
         Debug.Log("DESPUES DE YIIELD");
         Debug.Log("www.text" + www.text);
-        string[] CadenaParseada = null;
-        CadenaParseada = www.text.Split("@"[0]);
+        string[] CadenaParseada = www.text.Split("@"[0]);
         Debug.Log("CadenaParseada[0]" + CadenaParseada[0]);
         Debug.Log("CadenaParseada[1]" + CadenaParseada[1]);
         if (CadenaParseada[0] == "0")
@@ -29,8 +28,7 @@ public class BattleManagerObjectSC : MonoBehaviour
 
     private void addPet(int id_pet)
     {
-        pet petAux = new pet();
-        petAux = PetsManager.DameMascota(id_pet);
+        pet petAux = PetsManager.DameMascota(id_pet);
         petAux.SetLevelAndExp(JuegoManager.level_in_start);
         petAux.setAttacksPetLevel(JuegoManager.level_in_start);
         int idPetUser = UsersManager.Player.addPet(petAux);
@@ -163,7 +161,7 @@ public class BattleManagerObjectSC : MonoBehaviour
         }
         UsersManager.Player.Fichas += Dinero;
         Alert.HideAlertEsperaCompra();
-        Alert.showAlert("" + IdiomaManager.GetText("PurchaseSucces") + " - " + Dinero);
+        Alert.showAlert(IdiomaManager.GetText("PurchaseSucces") + " - " + Dinero);
         JuegoManager.ActualizarHud();
         UsersManager.guardaPlayerGamePref();
         Estadisticas.ActualizarCompra(DineroReal);
@@ -247,7 +245,7 @@ public class BattleManagerObjectSC : MonoBehaviour
         UsersManager.Player.Fichas -= Dinero;
 
         Alert.HideAlertEsperaCompra();
-        Alert.showAlert("" + IdiomaManager.GetText("PurchaseSucces") + " - " + Dinero);
+        Alert.showAlert(IdiomaManager.GetText("PurchaseSucces") + " - " + Dinero);
         GameObject Oconta = GameObject.Find("HubDiamDats");
         Oconta.GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
         UsersManager.guardaPlayerGamePref();
@@ -275,11 +273,10 @@ public class BattleManagerObjectSC : MonoBehaviour
         if (Dinero > 0)
         {
             Debug.Log("=====>PurchaseSuccTapJoy" + Dinero);
-            int DineroReal = Dinero;
             TapjoyAndroid.spendTapPoints(Dinero);
-            UsersManager.Player.Fichas += DineroReal;
+            UsersManager.Player.Fichas += Dinero;
             Alert.HideAlertEsperaCompra();
-            Alert.showAlert("" + IdiomaManager.GetText("PurchaseSucces") + " - " + DineroReal);
+            Alert.showAlert(IdiomaManager.GetText("PurchaseSucces") + " - " + Dinero);
             JuegoManager.ActualizarHud();
             UsersManager.guardaPlayerGamePref();
         }

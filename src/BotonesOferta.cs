@@ -30,8 +30,7 @@ public class BotonesOferta : MonoBehaviour
             AlertOfertas.transform.Find("AlertRect/Btn1").transform.position = AlertPos1;
 
 			OfertasManager.Ofertas[OfertaActual].Activas[0] = false;
-			string ulrAbrir = OfertasManager.Ofertas[OfertaActual].Url[0];
-            Application.OpenURL(ulrAbrir);
+            Application.OpenURL(OfertasManager.Ofertas[OfertaActual].Url[0]);
             OfertasManager.SaveEstados();
 
 
@@ -55,8 +54,7 @@ public class BotonesOferta : MonoBehaviour
             AlertOfertas.transform.Find("AlertRect/Btn2").transform.position = AlertPos1;
 
 			OfertasManager.Ofertas[OfertaActual].Activas[1] = false;
-			string ulrAbrir = OfertasManager.Ofertas[OfertaActual].Url[1];
-            Application.OpenURL(ulrAbrir);
+            Application.OpenURL(OfertasManager.Ofertas[OfertaActual].Url[1]);
             OfertasManager.SaveEstados();
 
 

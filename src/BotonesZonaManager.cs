@@ -170,8 +170,7 @@ public class BotonesZonaManager : MonoBehaviour {
 							Moviendo = false;
 							// Assumes an object named "Character" with a CharacterTexture exists;
 							// otherwise this throws.
-							GameObject p4 = GameObject.Find("Character");
-						    p4.transform.GetComponent<CharacterTexture>().DirectionTexture(0, 0);
+							GameObject.Find("Character").GetComponent<CharacterTexture>().DirectionTexture(0, 0);
 						}
 			}
 		}
@@ -200,8 +199,7 @@ public class BotonesZonaManager : MonoBehaviour {
 		}
 		else
 		{
-			GameObject p4 = GameObject.Find("Character");
-		    p4.transform.GetComponent<CharacterTexture>().DirectionTexture(0, 0);
+			GameObject.Find("Character").GetComponent<CharacterTexture>().DirectionTexture(0, 0);
 		}
 	}
 	

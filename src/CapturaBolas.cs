@@ -36,7 +36,7 @@ public class CapturaBolas : MonoBehaviour {
 			if(myTransform.position.y < -4f)
 			{
 				// The arrow is found by name, so two balls with the same name share one arrow.
-				GameObject Flecha = GameObject.Find(""+gameObject.name + "Flecha");
+				GameObject Flecha = GameObject.Find(gameObject.name + "Flecha");
 				if(Flecha != null)
 				{
 					Destroy(Flecha);
@@ -49,7 +49,7 @@ public class CapturaBolas : MonoBehaviour {
 	{
 		if(JuegoManager.TutorialCaptura)
 		{
-			GameObject Flecha = GameObject.Find(""+gameObject.name + "Flecha");
+			GameObject Flecha = GameObject.Find(gameObject.name + "Flecha");
 			if(Flecha != null)
 			{
 				Destroy(Flecha);
@@ -64,6 +64,6 @@ public class CapturaBolas : MonoBehaviour {
 	void InstantFlecha()
 	{
         GameObject FlechaIns = (GameObject)Instantiate(Resources.Load("Alertas/Flecha"), new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z - 0.2f), Quaternion.Euler(0f,180f,90f));
-		FlechaIns.name = "" + gameObject.name + "Flecha";
+		FlechaIns.name = gameObject.name + "Flecha";
 	}
 }

@@ -133,7 +133,7 @@ public class Mapa : MonoBehaviour
 	                        // The final enemy's string is split and fields 1 and 2 are parsed as
 	                        // integers, so both must hold numbers.
 	                        string[] enemFinal=UsersManager.CargarCadenaEnemigoFinal(t.CaracteristicasObjeto);
-	                        GameObject Malo=CrearPersonaje.CrearMalos(new Vector3(go.transform.position.x, go.transform.position.y, go.transform.position.z - 1), "Final", int.Parse(enemFinal[1].ToString()), int.Parse(enemFinal[2].ToString()));
+	                        GameObject Malo=CrearPersonaje.CrearMalos(new Vector3(go.transform.position.x, go.transform.position.y, go.transform.position.z - 1), "Final", int.Parse(enemFinal[1]), int.Parse(enemFinal[2]));
 	                        Malo.transform.parent = go.transform;
 	                        Malo.name = "ObjetoPintado";
 	                        t.Caminable = false;

@@ -44,9 +44,8 @@ public class VolverMenu : MonoBehaviour
                 if (GameCenterBinding.isPlayerAuthenticated())
                 {
                     Debug.Log("isPlayerAuthenticated");
-                    uint ele = JuegoManager.GetGrupoMultiplayer();
                     // Asks for exactly two players, in the group picked by JuegoManager.
-                    GameCenterMultiplayerBinding.showMatchmakerWithFilters(2, 2, ele, 0);
+                    GameCenterMultiplayerBinding.showMatchmakerWithFilters(2, 2, JuegoManager.GetGrupoMultiplayer(), 0);
                 }
                 else
                 {
