@@ -7,7 +7,7 @@ using Prime31;
 public class Mapas : MonoBehaviour
 {
 	private static int UltimaZona = 0;
-	private static int MaximoNumeroMapas=32;
+	public static int MaximoNumeroMapas=32;
 	private static int MaximoNumeroTilesEnUnMapa=250;
     public static bool ComprobarSiEsZonanueva(int IdMapa)
     {

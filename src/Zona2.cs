@@ -9,7 +9,7 @@ public partial class Zona2 : MonoBehaviour
     /// Array length is fixed from NumeroTiles at class load; later changes won't resize it.
     /// </summary>
     public static Texture2D[] Textures = new Texture2D[NumeroTiles];
-    public static Mapa[] Maps = new Mapa[32];
+    public static Mapa[] Maps = new Mapa[Mapas.MaximoNumeroMapas];
 
     /// <summary>
     /// The Textures made above stay: the zone table gives zone 2 the DesfaseMapa and NumeroTiles set here.

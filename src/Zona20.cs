@@ -10,7 +10,7 @@ public partial class Zona20 : MonoBehaviour
     public static int DesfaseMapa;
 
     public static Texture2D[] Textures;
-    public static Mapa[] Maps = new Mapa[32];
+    public static Mapa[] Maps = new Mapa[Mapas.MaximoNumeroMapas];
 
     public static void CargarMapas()
     {

@@ -9,7 +9,7 @@ public partial class Zona28 : MonoBehaviour
 	public static int NumeroTiles;
 	public static int DesfaseMapa ;
 	public static Texture2D[] Textures ;
-	public static Mapa[] Maps = new Mapa[32];
+	public static Mapa[] Maps = new Mapa[Mapas.MaximoNumeroMapas];
 
 	public static void CargarMapas()
 	{

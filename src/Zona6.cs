@@ -16,7 +16,7 @@ public partial class Zona6 : MonoBehaviour
 	/// Shared by all instances; assigning it affects every reader.
 	/// </summary>
 	public static int DesfaseMapa;
-	public static Mapa[] Maps = new Mapa[32];
+	public static Mapa[] Maps = new Mapa[Mapas.MaximoNumeroMapas];
 
 	public static void CargarMapas()
 	{

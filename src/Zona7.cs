@@ -11,7 +11,7 @@ public partial class Zona7 : MonoBehaviour {
 	/// Null until something assigns the array.
 	/// </summary>
 	public static Texture2D[] Textures;
-	public static Mapa[] Maps = new Mapa[32];
+	public static Mapa[] Maps = new Mapa[Mapas.MaximoNumeroMapas];
 
 	public static void CargarMapas()
 	{

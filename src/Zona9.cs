@@ -12,7 +12,7 @@ public class Zona9 : MonoBehaviour
 	public static int DesfaseMapa;
 
 	// Arrays de los mapas que pertenecen a esta zona
-	public static Mapa[] Maps = new Mapa[32];
+	public static Mapa[] Maps = new Mapa[Mapas.MaximoNumeroMapas];
 
 	// Texturas de la zona
 	public static Texture2D[] Textures;
