@@ -246,8 +246,7 @@ public class BattleManagerObjectSC : MonoBehaviour
 
         Alert.HideAlertEsperaCompra();
         Alert.showAlert(IdiomaManager.GetText("PurchaseSucces") + " - " + Dinero);
-        GameObject Oconta = GameObject.Find("HubDiamDats");
-        Oconta.GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
+        GameObject.Find("HubDiamDats").GetComponent<TextMesh>().text = "" + UsersManager.Player.Fichas;
         UsersManager.guardaPlayerGamePref();
         Estadisticas.BorrarCompra(DineroReal);
 

@@ -46,12 +46,12 @@ public class BotonTmpRand : MonoBehaviour
     }
     void AumentarScala(GameObject obj, float escala)
     {
-        Vector3 posi = obj.transform.localScale;
-        posi.x *= escala;
-        posi.y *= escala;
-        posi.z *= escala;
+        Vector3 escalaNueva = obj.transform.localScale;
+        escalaNueva.x *= escala;
+        escalaNueva.y *= escala;
+        escalaNueva.z *= escala;
 
-        obj.transform.localScale = posi;
+        obj.transform.localScale = escalaNueva;
 
         foreach (Transform child in Ene.transform)
         {

@@ -16,18 +16,18 @@ public class BotonesOferta : MonoBehaviour
         if (transform.name == "Btn1")
         {
             
-            Vector3 AlertPos2 = AlertOfertas.transform.Find("AlertRect/Boton1Sombra").transform.position;
+            Vector3 PosSombra = AlertOfertas.transform.Find("AlertRect/Boton1Sombra").transform.position;
 
 
-            AlertPos2.y = AlertOfertas.transform.Find("AlertRect/Boton1").transform.position.y;
+            PosSombra.y = AlertOfertas.transform.Find("AlertRect/Boton1").transform.position.y;
 
-            AlertOfertas.transform.Find("AlertRect/Boton1Sombra").transform.position = AlertPos2;
+            AlertOfertas.transform.Find("AlertRect/Boton1Sombra").transform.position = PosSombra;
 
-            Vector3 AlertPos1 = AlertOfertas.transform.Find("AlertRect/Btn1").transform.position;
+            Vector3 PosBoton = AlertOfertas.transform.Find("AlertRect/Btn1").transform.position;
 
-            AlertPos1.y = 1000;
+            PosBoton.y = 1000;
 
-            AlertOfertas.transform.Find("AlertRect/Btn1").transform.position = AlertPos1;
+            AlertOfertas.transform.Find("AlertRect/Btn1").transform.position = PosBoton;
 
 			OfertasManager.Ofertas[OfertaActual].Activas[0] = false;
             Application.OpenURL(OfertasManager.Ofertas[OfertaActual].Url[0]);
@@ -40,18 +40,18 @@ public class BotonesOferta : MonoBehaviour
         {
 
 
-            Vector3 AlertPos2 = AlertOfertas.transform.Find("AlertRect/Boton2Sombra").transform.position;
+            Vector3 PosSombra = AlertOfertas.transform.Find("AlertRect/Boton2Sombra").transform.position;
 
 
-            AlertPos2.y = AlertOfertas.transform.Find("AlertRect/Boton2").transform.position.y;
+            PosSombra.y = AlertOfertas.transform.Find("AlertRect/Boton2").transform.position.y;
 
-            AlertOfertas.transform.Find("AlertRect/Boton2Sombra").transform.position = AlertPos2;
+            AlertOfertas.transform.Find("AlertRect/Boton2Sombra").transform.position = PosSombra;
 
-            Vector3 AlertPos1 = AlertOfertas.transform.Find("AlertRect/Btn2").transform.position;
+            Vector3 PosBoton = AlertOfertas.transform.Find("AlertRect/Btn2").transform.position;
 
-            AlertPos1.y = 1000;
+            PosBoton.y = 1000;
 
-            AlertOfertas.transform.Find("AlertRect/Btn2").transform.position = AlertPos1;
+            AlertOfertas.transform.Find("AlertRect/Btn2").transform.position = PosBoton;
 
 			OfertasManager.Ofertas[OfertaActual].Activas[1] = false;
             Application.OpenURL(OfertasManager.Ofertas[OfertaActual].Url[1]);
@@ -67,18 +67,18 @@ public class BotonesOferta : MonoBehaviour
         {
 
 
-            Vector3 AlertPos2 = AlertOfertas.transform.Find("AlertRect/Boton3Sombra").transform.position;
+            Vector3 PosSombra = AlertOfertas.transform.Find("AlertRect/Boton3Sombra").transform.position;
 
 
-			AlertPos2.y = AlertOfertas.transform.Find("AlertRect/Boton3").transform.position.y;
+			PosSombra.y = AlertOfertas.transform.Find("AlertRect/Boton3").transform.position.y;
 
-            AlertOfertas.transform.Find("AlertRect/Boton3Sombra").transform.position = AlertPos2;
+            AlertOfertas.transform.Find("AlertRect/Boton3Sombra").transform.position = PosSombra;
 
-            Vector3 AlertPos1 = AlertOfertas.transform.Find("AlertRect/Btn3").transform.position;
+            Vector3 PosBoton = AlertOfertas.transform.Find("AlertRect/Btn3").transform.position;
 
-            AlertPos1.y = 1000;
+            PosBoton.y = 1000;
 
-            AlertOfertas.transform.Find("AlertRect/Btn3").transform.position = AlertPos1;
+            AlertOfertas.transform.Find("AlertRect/Btn3").transform.position = PosBoton;
 
 			OfertasManager.Ofertas[OfertaActual].Activas[2] = false;
 			

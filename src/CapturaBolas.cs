@@ -8,7 +8,7 @@ public class CapturaBolas : MonoBehaviour {
 	
 	private Transform myTransform;
 	private GameObject MyGameObject;
-	private bool ScarFlecha = true;
+	private bool SacarFlecha = true;
 	
 	void Awake()
 	{
@@ -24,11 +24,11 @@ public class CapturaBolas : MonoBehaviour {
 			{
 				if(myTransform.position.y > -4f)
 				{
-					if(ScarFlecha)
+					if(SacarFlecha)
 					{
 						InstantFlecha();
-						// ScarFlecha is never reset, so each ball shows at most one arrow.
-						ScarFlecha = false;
+						// SacarFlecha is never reset, so each ball shows at most one arrow.
+						SacarFlecha = false;
 						return;
 					}
 				}

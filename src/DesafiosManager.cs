@@ -41,8 +41,7 @@ public class DesafiosManager : MonoBehaviour {
         for (int i = 1; i <= ArrayArchievement.Count; i++)
         {
 			
-            Desafio Desa = Desafio.DeDatos(i, (Hashtable)ArrayArchievement[i.ToString()]);
-            Desafios[i] = Desa;
+            Desafios[i] = Desafio.DeDatos(i, (Hashtable)ArrayArchievement[i.ToString()]);
         }
 		
     }
