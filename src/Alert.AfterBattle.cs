@@ -16,13 +16,13 @@ public partial class Alert : MonoBehaviour
         // Rest positions of the six slots, three per row. They are written back at the end, after
         // the animations are queued, so each call starts the slots from the same layout even if an
         // earlier run or an empty slot moved them.
-        Vector3 Pet1 = new Vector3(-69.21466f, -6.839242f, -58.26987f);
-        Vector3 Pet2 = new Vector3(-90.72205f, -6.839187f, -58.26987f);
-        Vector3 Pet3 = new Vector3(-112.2602f, -6.839129f, -58.26991f);
+        Vector3 PosPet1 = new Vector3(-69.21466f, -6.839242f, -58.26987f);
+        Vector3 PosPet2 = new Vector3(-90.72205f, -6.839187f, -58.26987f);
+        Vector3 PosPet3 = new Vector3(-112.2602f, -6.839129f, -58.26991f);
 
-        Vector3 Pet4 = new Vector3(-69.21466f, -6.839129f, -72.49761f);
-        Vector3 Pet5 = new Vector3(-90.72205f, -6.839129f, -72.49762f);
-        Vector3 Pet6 = new Vector3(-112.2602f, -6.839129f, -72.49761f);
+        Vector3 PosPet4 = new Vector3(-69.21466f, -6.839129f, -72.49761f);
+        Vector3 PosPet5 = new Vector3(-90.72205f, -6.839129f, -72.49762f);
+        Vector3 PosPet6 = new Vector3(-112.2602f, -6.839129f, -72.49761f);
 
         // Rest position of the banner, written back at the end together with the slots.
         Vector3 PosVictoria = new Vector3(11.24011f, 9.125998f, -0.5532468f);
@@ -195,12 +195,12 @@ public partial class Alert : MonoBehaviour
         AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").animation.PlayQueued("Youwin", QueueMode.CompleteOthers);
         AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").animation.PlayQueued("ActivarPulsado", QueueMode.CompleteOthers);
 
-        AlertAfterCombat.transform.Find("Player1/Pet1").transform.localPosition = Pet1;
-        AlertAfterCombat.transform.Find("Player1/Pet2").transform.localPosition = Pet2;
-        AlertAfterCombat.transform.Find("Player1/Pet3").transform.localPosition = Pet3;
-        AlertAfterCombat.transform.Find("Player1/Pet4").transform.localPosition = Pet4;
-        AlertAfterCombat.transform.Find("Player1/Pet5").transform.localPosition = Pet5;
-        AlertAfterCombat.transform.Find("Player1/Pet6").transform.localPosition = Pet6;
+        AlertAfterCombat.transform.Find("Player1/Pet1").transform.localPosition = PosPet1;
+        AlertAfterCombat.transform.Find("Player1/Pet2").transform.localPosition = PosPet2;
+        AlertAfterCombat.transform.Find("Player1/Pet3").transform.localPosition = PosPet3;
+        AlertAfterCombat.transform.Find("Player1/Pet4").transform.localPosition = PosPet4;
+        AlertAfterCombat.transform.Find("Player1/Pet5").transform.localPosition = PosPet5;
+        AlertAfterCombat.transform.Find("Player1/Pet6").transform.localPosition = PosPet6;
         AlertAfterCombat.transform.Find("PadreYouWin/yOUwIN").transform.localPosition = PosVictoria;
     }
 
@@ -214,13 +214,13 @@ public partial class Alert : MonoBehaviour
         Debug.Log("RellenarAlertAfterBatallaLose");
         PuedoPulsarBotonAlertasNuevas = false;
 
-        Vector3 Pet1 = new Vector3(-69.21466f, -6.839242f, -58.26987f);
-        Vector3 Pet2 = new Vector3(-90.72205f, -6.839187f, -58.26987f);
-        Vector3 Pet3 = new Vector3(-112.2602f, -6.839129f, -58.26991f);
+        Vector3 PosPet1 = new Vector3(-69.21466f, -6.839242f, -58.26987f);
+        Vector3 PosPet2 = new Vector3(-90.72205f, -6.839187f, -58.26987f);
+        Vector3 PosPet3 = new Vector3(-112.2602f, -6.839129f, -58.26991f);
 
-        Vector3 Pet4 = new Vector3(-69.21466f, -6.839129f, -72.49761f);
-        Vector3 Pet5 = new Vector3(-90.72205f, -6.839129f, -72.49762f);
-        Vector3 Pet6 = new Vector3(-112.2602f, -6.839129f, -72.49761f);
+        Vector3 PosPet4 = new Vector3(-69.21466f, -6.839129f, -72.49761f);
+        Vector3 PosPet5 = new Vector3(-90.72205f, -6.839129f, -72.49762f);
+        Vector3 PosPet6 = new Vector3(-112.2602f, -6.839129f, -72.49761f);
 
         Vector3 PosVictoria = new Vector3(11.24011f, 9.125998f, -0.5532468f);
 
