@@ -16,7 +16,7 @@ public class IdiomaManager : MonoBehaviour
     private static  IdiomaManager idiomamanager = null; //Singleton
 
     /// <summary>
-    /// Must match the number of codes assigned in loadIdioma and the branches in LeerXML.
+    /// Must match the number of codes assigned in loadIdioma and the branches in CargaTablaIdioma.
     /// </summary>
     public static int IdiomasNum=5;//NUM Idiomas
 
@@ -89,14 +89,14 @@ public class IdiomaManager : MonoBehaviour
 
             TotalIdiomas[3]="fr";
             TotalIdiomas[4]="it";
-            LeerXML();
+            CargaTablaIdioma();
 
             CambiaTextos();//Crida a tot els textos de totz les escenes que es faran servir.
             
         }
     }
 
-    private static void LeerXML()
+    private static void CargaTablaIdioma()
     {
         // The codes compared here are filled only in loadIdioma; until then no branch matches and
         // ArrayManager keeps its previous table.
@@ -144,7 +144,7 @@ public class IdiomaManager : MonoBehaviour
         UnityEngine.Debug.Log("DENTRO DE SET IDIOMA =="+IdIdioma2);
         PlayerPrefs.SetString("LenguageType",IdIdioma2);       
         IdIdioma=IdIdioma2;
-        LeerXML();
+        CargaTablaIdioma();
         
         CambiaTextos();
     }
